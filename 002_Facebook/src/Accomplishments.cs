@@ -74,7 +74,7 @@ public class Accomplishments
 		}
 		Accomplishments data = new Accomplishments ();
 		// Same rules as fromJson: each list is optional and null when missing.
-		if (jsonData.Contains("novice") && jsonData["novice"] != null) {
+		if (jsonData.ContainsKey("novice") && jsonData["novice"] != null) {
 			data.novice = new List<int>();
 			for (int i = 0; i < jsonData["novice"].Count; i++) {
 				// The explicit int conversion on JsonData fails when the element is not held as an
@@ -83,14 +83,14 @@ public class Accomplishments
 			}
 		}
 		
-		if (jsonData.Contains("intermediate") && jsonData["intermediate"] != null) {
+		if (jsonData.ContainsKey("intermediate") && jsonData["intermediate"] != null) {
 			data.intermediate = new List<int>();
 			for (int i = 0; i < jsonData["intermediate"].Count; i++) {
 				data.intermediate.Add((int)jsonData["intermediate"][i]);
 			}
 		}
 		
-		if (jsonData.Contains("pro") && jsonData["pro"] != null) {
+		if (jsonData.ContainsKey("pro") && jsonData["pro"] != null) {
 			data.pro = new List<int>();
 			for (int i = 0; i < jsonData["pro"].Count; i++) {
 				data.pro.Add((int)jsonData["pro"][i]);

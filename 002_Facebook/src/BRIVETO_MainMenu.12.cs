@@ -5,7 +5,6 @@ using System.Text;
 using UnityEngine;
 using MiniJSON;
 using Facebook;
-using com.ootii.Messages;
 using System.Linq;
 
 public partial class BRIVETO_MainMenu : MonoBehaviour

@@ -1,8 +1,4 @@
-using com.shephertz.app42.gaming.multiplayer.client;
-using getKeyValue;
-using LanguageManager;
 using LitJson;
-using P31RestKit;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -5,7 +5,6 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
 {
 
 #region external variables
-    public delegate void GUIMethod(); 
 
 #endregion external variables
 

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using MiniJSONCopy;
 using System;
-using GHLocal;
 
 public partial class BRIVETO_MainMenu : MonoBehaviour
 {

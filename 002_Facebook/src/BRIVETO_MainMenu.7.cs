@@ -443,7 +443,7 @@ public partial class BRIVETO_MainMenu : MonoBehaviour {
 				// updates it.
 				endBonusTime = DateTime.Now;
 
-				Poller.sendMesg ("add bonus chips");							
+				Poller.sendMesg ("add bonus chips", null);							
 				Sound.playCommonButtonClicked();
 				FlurryEvent.logEvent(FlurryEvent.windowName + FlurryEvent.COLLECT_SPECIAL_BONUS);
 			}
@@ -571,7 +571,7 @@ public partial class BRIVETO_MainMenu : MonoBehaviour {
 					break;
 				} else {
 					waitAnimation();
-					Poller.sendMesg("get big blind list");
+					Poller.sendMesg("get big blind list", null);
 					FlurryEvent.logEvent(FlurryEvent.windowName + FlurryEvent.PRIVATE_TABLE);
 				}
 			}

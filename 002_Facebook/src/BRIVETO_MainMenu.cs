@@ -10,7 +10,7 @@ public partial class BRIVETO_MainMenu : MonoBehaviour {
     /// </summary>
     public static string fileName = "guest.rtf";
 	public Texture2D Paid_Avatar_Player;
-	public Language preferedLanguage = Language.English;
+	public Language preferedLanguage = Language.ENGLISH;
 	public  float animationInterval=0;
 	public Texture2D Notification_Popup=null;
 	private static readonly int POT_LIMIT_MUTIPLIER = 3200;
@@ -111,7 +111,7 @@ public partial class BRIVETO_MainMenu : MonoBehaviour {
 	/// they are listed in.
 	/// </summary>
 	private static String[] customChatMessages = {"I love Teen Patti Club.","Please play Blind.","Please play fast.","This game is fast but why are you slow.","I love the dealer.","Hi All !","It's your day today.","I won!!","Try next time.","Wow nice game."};
-	private LevelUnlocked currentLevel = LevelUnlocked.PRIVATE_VIRTUAL_ROOM;
+	private LevelUnlocked currentLevel = null;
 	int sendGiftCount = 0;
 	public static Texture2D commonBGTexture;
 	private bool featureNotAvailable = false;

@@ -64,7 +64,7 @@ public class BlindOver
 		// whole parse.
 		data.handStrength = (double)jsonData ["handStrength"];
 
-		if (jsonData.Contains("hand") && jsonData["hand"] != null) {
+		if (jsonData.ContainsKey("hand") && jsonData["hand"] != null) {
 			data.hand = new string[jsonData["hand"].Count];
 			for (int i = 0; i < data.hand.Length; i++) {
 				data.hand[i] = (string)jsonData["hand"][i];

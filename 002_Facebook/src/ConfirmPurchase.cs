@@ -51,7 +51,7 @@ public class ConfirmPurchase {
 
 		// The LitJson variant reads the list only when present, but the two numeric keys below are
 		// read unconditionally and fail when missing.
-		if(jsonData.Contains("avtarsPurchased") && jsonData["avtarsPurchased"] != null) {
+		if(jsonData.ContainsKey("avtarsPurchased") && jsonData["avtarsPurchased"] != null) {
 			confirmPurchase.avtarsPurchased = new List<int>();
 			for(int i = 0 ; i < jsonData["avtarsPurchased"].Count; i++) {
 				confirmPurchase.avtarsPurchased.Add((int) jsonData["avtarsPurchased"][i]);

@@ -81,7 +81,7 @@ public class CurSeatTaken
 		data.seatNo = (int)jsonData ["seatNo"];
 		data.chipsOnTable = (long)jsonData ["chipsOnTable"];
 		data.chipsInHand = (long)jsonData ["chipsInHand"];
-		if (jsonData.Contains("gifts") && jsonData["gifts"] != null) {
+		if (jsonData.ContainsKey("gifts") && jsonData["gifts"] != null) {
 			data.gifts = new int[jsonData["gifts"].Count];
 			for (int i = 0; i < data.gifts.Length; i++) {
 				data.gifts[i] = (int)jsonData["gifts"][i];

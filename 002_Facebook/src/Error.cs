@@ -39,7 +39,7 @@ public class Error {
 
 		Error error = new Error();
 
-		if(jsonData.Contains("errorCode") ) {
+		if(jsonData.ContainsKey("errorCode") ) {
 			error.errorCode = (int) jsonData["errorCode"];
 		}
 		// Read without a Contains check, unlike errorCode above.

@@ -67,24 +67,24 @@ public class GameWon {
         GameWon gameWon = new GameWon();
         gameWon.dealerSeatNo = (int)jsonData["dealerSeatNo"];
         gameWon.communityCards = new List<string>();
-        if (jsonData.Contains("communityCards")) {
+        if (jsonData.ContainsKey("communityCards")) {
             for (int i = 0; i < jsonData["communityCards"].Count; i++) {
                 gameWon.communityCards.Add((string)jsonData["communityCards"][i]);
             }
         }
-        if (jsonData.Contains("players")) {
+        if (jsonData.ContainsKey("players")) {
             gameWon.players = new Player[jsonData["players"].Count];
             for (int i = 0; i < gameWon.players.Length; i++) {
                 gameWon.players[i] = Player.fromLitJson(jsonData["players"][i]);
             }
         }
-        if (jsonData.Contains("potAmts")) {
+        if (jsonData.ContainsKey("potAmts")) {
             gameWon.potAmts = new long[jsonData["potAmts"].Count];
             for (int i = 0; i < gameWon.potAmts.Length; i++) {
                 gameWon.potAmts[i] = (long)jsonData["potAmts"][i];
             }
         }
-        if (jsonData.Contains("pots")) {
+        if (jsonData.ContainsKey("pots")) {
             gameWon.pots = new PotWinner[jsonData["pots"].Count];
             for (int i = 0; i < gameWon.pots.Length; i++) {
                 gameWon.pots[i] = PotWinner.fromLitJson(jsonData["pots"][i]);
@@ -127,7 +127,7 @@ public class PotWinner {
         }
         PotWinner potWinner = new PotWinner();
         potWinner.potAmt = (long)jsonData["potAmt"];
-        if (jsonData.Contains("winners")) {
+        if (jsonData.ContainsKey("winners")) {
             potWinner.winners = new Winner[jsonData["winners"].Count];
             for (int i = 0; i < potWinner.winners.Length; i++) {
                 potWinner.winners[i] = Winner.fromLitJson(jsonData["winners"][i]);
@@ -182,20 +182,20 @@ public class Winner {
             return null;
         }
         Winner winner = new Winner();
-        if (jsonData.Contains("seatNo")) {
+        if (jsonData.ContainsKey("seatNo")) {
             winner.seatNo = (int)jsonData["seatNo"];
         }
-        if (jsonData.Contains("userId")) {
+        if (jsonData.ContainsKey("userId")) {
             winner.userId = (string)jsonData["userId"];
         }
-        if (jsonData.Contains("amtWon")) {
+        if (jsonData.ContainsKey("amtWon")) {
             winner.amtWon = (long)jsonData["amtWon"];
         }
-        if (jsonData.Contains("handDescription")) {
+        if (jsonData.ContainsKey("handDescription")) {
             winner.handDescription = (string)jsonData["handDescription"];
         }
         winner.winningCards = new List<string>();
-        if (jsonData.Contains("winningCards")) {
+        if (jsonData.ContainsKey("winningCards")) {
             for (int i = 0; i < jsonData["winningCards"].Count; i++) {
                 winner.winningCards.Add((string)jsonData["winningCards"][i]);
             }

@@ -46,7 +46,7 @@ public class UserGift
         // userId is read without a Contains check, unlike the list below it.
         userGift.userId = (string)jsonData ["userId"];
         
-        if (jsonData.Contains ("userGifts") && jsonData ["userGifts"] != null) {
+        if (jsonData.ContainsKey ("userGifts") && jsonData ["userGifts"] != null) {
             userGift.gifts = new int[jsonData ["userGifts"].Count];
             for (int i = 0; i < userGift.gifts.Length; i++) {
                 userGift.gifts[i] = (int)jsonData ["userGifts"][i];
@@ -114,7 +114,7 @@ public class GiftRecieved
         giftRecieved.giftId = (int)jsonData ["giftId"];
         giftRecieved.price = (long)jsonData ["price"];
 
-        if (jsonData.Contains ("userGifts") && jsonData ["userGifts"] != null) {
+        if (jsonData.ContainsKey ("userGifts") && jsonData ["userGifts"] != null) {
             giftRecieved.userGifts = new UserGift[jsonData ["userGifts"].Count];
             for (int i = 0; i < giftRecieved.userGifts.Length; i++) {
                 // UserGift.fromLitJson reads each element's list from "userGifts", so nested

@@ -49,7 +49,7 @@ public class NewAccomplishments
         NewAccomplishments newAccomplishment = new NewAccomplishments ();
         newAccomplishment.chipsInHand = (long)jsonData ["chipsInHand"];
         
-        if (jsonData.Contains ("newAccomplishments") && jsonData ["newAccomplishments"] != null) {
+        if (jsonData.ContainsKey ("newAccomplishments") && jsonData ["newAccomplishments"] != null) {
             newAccomplishment.newAccomplishments = new Achievement[jsonData ["newAccomplishments"].Count];
             for (int i = 0; i < newAccomplishment.newAccomplishments.Length; i++) {
                 newAccomplishment.newAccomplishments[i] = Achievement.fromLitJson(jsonData ["newAccomplishments"][i]);

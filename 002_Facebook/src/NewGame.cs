@@ -70,13 +70,13 @@ public class NewGame {
 		newGame.bigBlindSeatNo = (int)((int)jsonData["bigBlindSeatNo"]);
 		newGame.tournamentStarted = (bool)jsonData["tournamentStarted"];
 
-		if (jsonData.Contains("players")) {
+		if (jsonData.ContainsKey("players")) {
 			newGame.players = new Player[jsonData["players"].Count];
 			for (int i = 0; i < newGame.players.Length; i++) {
 				newGame.players[i] = Player.fromLitJson(jsonData["players"][i]);
 			}
 		}
-		if (jsonData.Contains("hand")) {
+		if (jsonData.ContainsKey("hand")) {
 			newGame.playerHand = new string[jsonData["hand"].Count];
 			for (int i = 0; i < newGame.playerHand.Length; i++) {
 				newGame.playerHand[i] = (string)jsonData["hand"][i];

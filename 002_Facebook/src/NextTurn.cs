@@ -167,7 +167,7 @@ public class NextTurn
 		}
 
 		NextTurn data = new NextTurn ();
-		if (jsonData.Contains("pots") && jsonData["pots"] != null) {
+		if (jsonData.ContainsKey("pots") && jsonData["pots"] != null) {
 			data.pots = new long[jsonData["pots"].Count];
 			for (int i = 0; i < data.pots.Length; i++) {
 				data.pots[i] = (long)jsonData["pots"][i];
@@ -186,7 +186,7 @@ public class NextTurn
 		data.curPlayerChipsInHand = (long)jsonData ["curPlayerChipsInHand"];
 		data.handStrength = (double)jsonData [ "handStrength"];
 
-		if (jsonData.Contains("curPlayerHand") && jsonData["curPlayerHand"] != null) {
+		if (jsonData.ContainsKey("curPlayerHand") && jsonData["curPlayerHand"] != null) {
 			data.curPlayerHand = new string[jsonData["curPlayerHand"].Count];
 			for (int i = 0; i < data.curPlayerHand.Length; i++) {
 				data.curPlayerHand[i] = (string)jsonData["curPlayerHand"][i];
@@ -194,7 +194,7 @@ public class NextTurn
 		}
 
 		data.communityCards = new List<string> ();
-		if (jsonData.Contains("communityCards") && jsonData["communityCards"] != null) {
+		if (jsonData.ContainsKey("communityCards") && jsonData["communityCards"] != null) {
 			for (int i = 0; i < jsonData["communityCards"].Count; i++) {
 				data.communityCards.Add((string)jsonData["communityCards"][i]);
 			}

@@ -275,7 +275,7 @@ public class Player
         player.isBlind = (bool)jsonData["isBlind"];
 
         // Only these three arrays are optional here. If absent or null, the field stays null.
-        if(jsonData.Contains("highestHand") && jsonData["highestHand"] != null)
+        if(jsonData.ContainsKey("highestHand") && jsonData["highestHand"] != null)
         {
             player.highestHand = new string[jsonData["highestHand"].Count];
             for(int i = 0; i < player.highestHand.Length; i++)
@@ -285,7 +285,7 @@ public class Player
 
         }
 
-        if(jsonData.Contains("hand") && jsonData["hand"] != null)
+        if(jsonData.ContainsKey("hand") && jsonData["hand"] != null)
         {
             player.hand = new string[jsonData["hand"].Count];
             for(int i = 0; i < player.hand.Length; i++)
@@ -295,7 +295,7 @@ public class Player
 
         }
 
-        if(jsonData.Contains("gifts") && jsonData["gifts"] != null)
+        if(jsonData.ContainsKey("gifts") && jsonData["gifts"] != null)
         {
             player.gifts = new int[jsonData["gifts"].Count];
             for(int i = 0; i < player.gifts.Length; i++)

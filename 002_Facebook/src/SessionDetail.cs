@@ -172,19 +172,19 @@ public class SessionDetail {
 		sessionDetail.config.bigBlind = (long)jsonData["privateTableBigBlind"];
 		sessionDetail.config.speed = (string)jsonData["privateTableSpeed"];
 		
-		if (jsonData.Contains("casinos") && jsonData["casinos"] != null) {
+		if (jsonData.ContainsKey("casinos") && jsonData["casinos"] != null) {
 			sessionDetail.casinos = new Casino[jsonData["casinos"].Count];
 			for (int i = 0; i < sessionDetail.casinos.Length; i++) {
 				sessionDetail.casinos[i] = Casino.fromLitJson(jsonData["casinos"][i]);
 			}
 		}
-		if (jsonData.Contains("highestHand") && jsonData["highestHand"] != null) {
+		if (jsonData.ContainsKey("highestHand") && jsonData["highestHand"] != null) {
 			sessionDetail.highestHand = new string[jsonData["highestHand"].Count];
 			for (int i = 0; i < sessionDetail.highestHand.Length; i++) {
 				sessionDetail.highestHand[i] = (string)jsonData["highestHand"][i];
 			}
 		}
-		if (jsonData.Contains("avtarsPurchased") && jsonData["avtarsPurchased"] != null) {
+		if (jsonData.ContainsKey("avtarsPurchased") && jsonData["avtarsPurchased"] != null) {
 			sessionDetail.avtarsPurchased = new List<int>();
 			for (int i = 0; i < jsonData["avtarsPurchased"].Count; i++) {
 				sessionDetail.avtarsPurchased.Add((int)jsonData["avtarsPurchased"][i]);

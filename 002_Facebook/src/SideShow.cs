@@ -69,13 +69,13 @@ public class SideShow
         sideShow.winnerUserId = (string)jsonData ["winnerUserId"];
         sideShow.winnerHandDescription = (string)jsonData ["winnerHandDescription"];
         
-        if (jsonData.Contains ("fromUserHand") && jsonData ["fromUserHand"] != null) {
+        if (jsonData.ContainsKey ("fromUserHand") && jsonData ["fromUserHand"] != null) {
             sideShow.fromUserHand = new string[jsonData ["fromUserHand"].Count];
             for (int i = 0; i < sideShow.fromUserHand.Length; i++) {
                 sideShow.fromUserHand[i] = (string)jsonData ["fromUserHand"][i];
             }
         }
-        if (jsonData.Contains ("toUserHand") && jsonData ["toUserHand"] != null) {
+        if (jsonData.ContainsKey ("toUserHand") && jsonData ["toUserHand"] != null) {
             sideShow.toUserHand = new string[jsonData ["toUserHand"].Count];
             for (int i = 0; i < sideShow.toUserHand.Length; i++) {
                 sideShow.toUserHand[i] = (string)jsonData ["toUserHand"][i];

@@ -198,7 +198,7 @@ public class TableDetail
 		// Every key read inside this block is required; the first missing or mistyped key throws
 		// and stops parsing.
 		try{
-			if (jsonData.Contains("pots") && jsonData["pots"] != null) {
+			if (jsonData.ContainsKey("pots") && jsonData["pots"] != null) {
 				data.pots = new long[jsonData["pots"].Count];
 				for (int i = 0; i < data.pots.Length; i++) {
 					data.pots[i] = (long)jsonData["pots"][i];
@@ -224,12 +224,12 @@ public class TableDetail
 			data.table.casinoNo = (int)jsonData ["casinoNo"];
 			data.table.ownerId = (string)jsonData ["ownerId"];
 			data.communityCards = new List<string> ();
-			if (jsonData.Contains("communityCards")) {
+			if (jsonData.ContainsKey("communityCards")) {
 				for (int i = 0; i < jsonData["communityCards"].Count; i++) {
 					data.communityCards.Add((string)jsonData["communityCards"][i]);
 				}
 			}
-			if (jsonData.Contains("players")) {
+			if (jsonData.ContainsKey("players")) {
 				data.players = new Player[jsonData["players"].Count];
 				for (int i = 0; i < data.players.Length; i++) {
 					data.players[i] = Player.fromLitJson(jsonData["players"][i] as JsonData);
