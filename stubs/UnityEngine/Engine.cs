@@ -41,11 +41,18 @@ namespace UnityEngine
 			get { return Environment.GetEnvironmentVariable("GAME_DATA_DIR") ?? Path.Combine(Path.GetTempPath(), "game-data"); }
 		}
 
-		public static void LoadLevel(string name)
+		static string pendingLevel;
+
+		/// <summary>Loads the scene at the end of the frame, as the engine does.</summary>
+		public static void LoadLevel(string name) { pendingLevel = name; }
+
+		internal static void LoadPendingLevel()
 		{
+			if (pendingLevel == null) return;
 			foreach (GameObject go in GameObject.scene.Where(g => !g.keptOnLoad).ToArray())
 				Object.Destroy(go);
-			scenes[name]();
+			scenes[pendingLevel]();
+			pendingLevel = null;
 		}
 
 		public static void Quit() { quitRequested = true; }
@@ -270,6 +277,13 @@ namespace UnityEngine
 					if (r.wakeAt <= now) Step(b, r);
 			}
 			GUI.Pass(Behaviours());
+			Application.LoadPendingLevel();
+		}
+
+		/// <summary>The application ends: every behaviour gets OnApplicationQuit.</summary>
+		public static void Quit()
+		{
+			foreach (MonoBehaviour b in Behaviours()) b.Call("OnApplicationQuit");
 		}
 
 		static MonoBehaviour[] Behaviours()

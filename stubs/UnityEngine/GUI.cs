@@ -127,11 +127,11 @@ namespace UnityEngine
 			{
 				string label = !string.IsNullOrEmpty(text) ? "\"" + text.Replace("\n", "\\n") + "\"" : "";
 				if (texture != null) label += (label.Length > 0 ? " " : "") + "[" + texture + "]";
-				return kind + " " + rect + " " + label + (enabled ? "" : " (disabled)");
+				return kind + " " + rect + " " + label + (enabled || !interactive ? "" : " (disabled)");
 			}
 		}
 
-		enum Phase { Repaint, MouseDown, MouseUp, MouseDrag, Keys }
+		enum Phase { Layout, Repaint, MouseDown, MouseUp, MouseDrag, Keys }
 
 		struct Frame { public Vector2 offset; public Rect clip; }
 
@@ -161,6 +161,7 @@ namespace UnityEngine
 			MonoBehaviour[] painters = behaviours.Where(b => b.GetType().GetMethod("OnGUI",
 				System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic) != null).ToArray();
 			Vector2 mouse = Input.guiPoint;
+			Run(painters, Phase.Layout);
 			if (Input.GetMouseButtonDown(0))
 			{
 				hot = drawn.Where(c => c.interactive && c.enabled && c.rect.Contains(mouse)).OrderBy(c => c.depth).FirstOrDefault();

@@ -1,0 +1,21 @@
+// Starts the game as a player starts it, then reads one action a line from standard input and prints the
+// screen after each.
+using System;
+
+public static class Program
+{
+	public static void Main()
+	{
+		GameHost.Start();
+		GameHost.RunFrames(0.5f);
+		Console.Write(GameHost.Screen());
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			bool goOn = GameHost.Act(line);
+			Console.WriteLine("-- " + line.Trim());
+			Console.Write(GameHost.Screen());
+			if (!goOn) return;
+		}
+	}
+}
