@@ -80,7 +80,10 @@ namespace UnityEngine
 		static void Save()
 		{
 			Directory.CreateDirectory(Application.persistentDataPath);
-			File.WriteAllText(FilePath, System.Text.Json.JsonSerializer.Serialize(Values));
+			File.WriteAllText(FilePath, System.Text.Json.JsonSerializer.Serialize(Values, new System.Text.Json.JsonSerializerOptions
+			{
+				WriteIndented = true, Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping
+			}));
 		}
 
 		/// <summary>Forgets what was read, so the next call reads the file again (a new start of the game).</summary>

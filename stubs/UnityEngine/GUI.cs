@@ -120,14 +120,14 @@ namespace UnityEngine
 		{
 			public string kind, text, texture;
 			public Rect rect;
-			public bool enabled, interactive;
+			public bool enabled, interactive, clipped;
 			public int depth, index;
 			public MonoBehaviour owner;
 			public override string ToString()
 			{
 				string label = !string.IsNullOrEmpty(text) ? "\"" + text.Replace("\n", "\\n") + "\"" : "";
 				if (texture != null) label += (label.Length > 0 ? " " : "") + "[" + texture + "]";
-				return kind + " " + rect + " " + label + (enabled || !interactive ? "" : " (disabled)");
+				return kind + " " + rect + " " + label + (enabled || !interactive ? "" : " (disabled)") + (clipped ? " (clipped)" : "");
 			}
 		}
 
@@ -221,14 +221,16 @@ namespace UnityEngine
 		/// <summary>Records a control; true when it is the one this pass's event goes to.</summary>
 		static Control Record(string kind, Rect position, string text, Texture texture, bool interactive)
 		{
+			Rect screen = ToScreen(position), shown = Clip(screen);
+			bool clipped = shown.width <= 0 || shown.height <= 0;
 			Control c = new Control
 			{
-				kind = kind, rect = Clip(ToScreen(position)), text = text, texture = texture == null ? null : texture.name,
-				enabled = enabled, interactive = interactive, owner = owner, index = index++
+				kind = kind, rect = clipped ? screen : shown, text = text, texture = texture == null ? null : texture.name,
+				enabled = enabled, interactive = interactive && !clipped, clipped = clipped, owner = owner, index = index++
 			};
 			if (nextName != null && owner != null) named[nextName] = new KeyValuePair<MonoBehaviour, int>(owner, c.index);
 			nextName = null;
-			if (pass == Phase.Repaint && (c.rect.width > 0 && c.rect.height > 0 || kind == "Group")) recording.Add(c);
+			if (pass == Phase.Repaint && c.rect.width > 0 && c.rect.height > 0) recording.Add(c);
 			return c;
 		}
 

@@ -37,6 +37,8 @@ namespace UnityEngine
 			if (go == null || !GameObject.scene.Remove(go)) return;
 			foreach (Component c in go.components.ToArray())
 				(c as MonoBehaviour)?.Call("OnDestroy");
+			foreach (GameObject child in GameObject.scene.Where(g => g.transform.parent == go.transform).ToArray())
+				Destroy(child);
 		}
 
 		public static void DontDestroyOnLoad(Object target)
