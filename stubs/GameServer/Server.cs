@@ -204,6 +204,8 @@ public static partial class Server
 
 	static readonly string[] loginCommands = { "login", "register briveto user", "confirm registration", "reset briveto pswd", "confirm reset pswd", "login fast" };
 
+	static readonly bool trace = Environment.GetEnvironmentVariable("GAME_SERVER_TRACE") == "1";
+
 	public static void Log(string line) { System.Console.Error.WriteLine("game server: " + line); }
 
 	public static void Handle(Connection from, string command, string data)
@@ -219,6 +221,7 @@ public static partial class Server
 			return;
 		}
 		JsonElement request = Json.Read(data);
+		if (trace && command != "poll") Log("received " + command + " " + data);
 		if (loginCommands.Contains(command))
 		{
 			Accounts(from, command, request);

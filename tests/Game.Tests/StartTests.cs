@@ -5,13 +5,16 @@ public class StartTests
 	[Fact]
 	public void SplashThenLoginScreenAndEscapeAsksBeforeExit()
 	{
-		string output = HostRun.Run("wait 4\nkey Escape\n");
-		string[] screens = output.Split("-- ");
-		Assert.Contains("[TeenPatti/Splash/syrenix-production]", screens[0]);
-		Assert.Contains("Button (447,300,64,64) \"Guest Login\"", screens[1]);
-		Assert.Contains("\"Facebook\"", screens[1]);
-		Assert.Contains("\"Teen Patti\"", screens[1]);
-		Assert.Contains("\"Are you sure you want to exit the game?\"", screens[2]);
-		Assert.Contains("\"Guest Login\" [TeenPatti/Login/GuestLogin] (disabled)", screens[2]);
+		using (Player player = new Player(null))
+		{
+			Assert.Contains("[TeenPatti/Splash/syrenix-production]", player.Screen);
+			string login = player.Do("wait 4");
+			Assert.Contains("Button (447,300,64,64) \"Guest Login\"", login);
+			Assert.Contains("\"Facebook\"", login);
+			Assert.Contains("\"Teen Patti\"", login);
+			string exit = player.Do("key Escape");
+			Assert.Contains("\"Are you sure you want to exit the game?\"", exit);
+			Assert.Contains("\"Guest Login\" [TeenPatti/Login/GuestLogin] (disabled)", exit);
+		}
 	}
 }

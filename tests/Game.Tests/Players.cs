@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using System.Threading;
+
+/// <summary>The game server stand-in, started on a free loopback port for one test.</summary>
+sealed class ServerProcess : IDisposable
+{
+	readonly Process process;
+	readonly List<string> log = new List<string>();
+	public readonly string address;
+
+	public ServerProcess()
+	{
+		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		address = "127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		ProcessStartInfo start = Players.Dotnet("GameServer.dll");
+		start.Environment["GAME_SERVER"] = address;
+		start.Environment["GAME_SERVER_TRACE"] = "1";
+		process = Process.Start(start);
+		process.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (log) log.Add(e.Data); };
+		process.BeginErrorReadLine();
+		while (!Log.Contains("listening")) Thread.Sleep(50);
+	}
+
+	public string Log { get { lock (log) return string.Join("\n", log); } }
+
+	public string LastOneTimePassword { get { return Regex.Matches(Log, @"one-time password is (\d+)").Last().Groups[1].Value; } }
+
+	public void Dispose() { try { process.Kill(); } catch (InvalidOperationException) { } }
+}
+
+/// <summary>One player running the game through host/'s program: an action in, the screen printed after it out.</summary>
+sealed class Player : IDisposable
+{
+	readonly Process process;
+	public readonly string dataDir;
+	public string Screen { get; private set; }
+
+	public Player(string server, string dataDir = null, IDictionary<string, string> settings = null)
+	{
+		this.dataDir = dataDir ?? Players.NewDataDir();
+		ProcessStartInfo start = Players.Dotnet("Host.dll");
+		start.Environment["GAME_DATA_DIR"] = this.dataDir;
+		start.Environment["GAME_SERVER"] = server ?? "127.0.0.1:9";
+		foreach (var setting in settings ?? new Dictionary<string, string>()) start.Environment[setting.Key] = setting.Value;
+		process = Process.Start(start);
+		process.ErrorDataReceived += (s, e) => { };
+		process.BeginErrorReadLine();
+		Screen = ReadScreen();
+	}
+
+	string ReadScreen()
+	{
+		List<string> lines = new List<string>();
+		string line;
+		while ((line = process.StandardOutput.ReadLine()) != null && line.Length > 0) lines.Add(line);
+		return string.Join("\n", lines);
+	}
+
+	/// <summary>Carries out the actions, one a line, and gives the screen printed after the last.</summary>
+	public string Do(string actions)
+	{
+		foreach (string action in actions.Split('\n'))
+		{
+			process.StandardInput.WriteLine(action);
+			Screen = ReadScreen();
+		}
+		return Screen;
+	}
+
+	/// <summary>Waits until the screen shows the text, up to the seconds given.</summary>
+	public string WaitFor(string text, int seconds = 10)
+	{
+		for (int i = 0; i < seconds * 2 && !Screen.Contains(text); i++) Do("wait 0.1");
+		return Screen;
+	}
+
+	public void Dispose()
+	{
+		try { process.StandardInput.WriteLine("quit"); process.WaitForExit(5000); } catch (Exception) { }
+		try { process.Kill(); } catch (InvalidOperationException) { }
+	}
+}
+
+static class Players
+{
+	public static string NewDataDir()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(dir);
+		return dir;
+	}
+
+	public static ProcessStartInfo Dotnet(string program)
+	{
+		return new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, program) + "\"")
+		{
+			RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false
+		};
+	}
+}
