@@ -189,6 +189,7 @@ public class Session
 	public long sessionId;
 	public User user;
 	public Connection connection;
+	public DateTime lastSeen = DateTime.Now;
 	public void Send(string command, object data) { if (connection != null) connection.Send(command, data); }
 }
 
@@ -217,6 +218,7 @@ public static partial class Server
 			if (!sessions.TryGetValue(sessionId, out s)) { from.Send("invalid session", null); return; }
 			from.session = s;
 			s.connection = from;
+			s.lastSeen = DateTime.Now;
 			s.Send("poll ack", null);
 			return;
 		}
@@ -233,6 +235,7 @@ public static partial class Server
 			from.Send("invalid session", null);
 			return;
 		}
+		session.lastSeen = DateTime.Now;
 		if (command == "poll") session.Send("poll ack", null);
 		else if (!Command(session, command, request)) Log("not handled: " + command + " " + data);
 	}
@@ -398,10 +401,8 @@ public static partial class Server
 					if (request.Str(key) != null) user.settings[key] = request.Bool(key);
 				return true;
 		}
-		return false;
+		return TableCommand(session, command, request);
 	}
-
-	static void LeaveTables(User user) { }
 
 	/// <summary>Lines typed on the server's console.</summary>
 	public static void Console()
