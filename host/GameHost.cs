@@ -10,7 +10,7 @@ using UnityEngine;
 
 public static class GameHost
 {
-	const float FrameSeconds = 1f / 30;
+	public const float FrameSeconds = 1f / 30;
 	static int soundsShown, urlsShown, postsShown, adsShown, vibrationsShown;
 
 	/// <summary>Registers what the project's scenes and Resources hold, and loads the first scene.</summary>

@@ -123,7 +123,7 @@ namespace UnityEngine
 			public string kind, text, texture;
 			public Rect rect;
 			public bool enabled, interactive, clipped;
-			public int depth, index;
+			public int depth;
 			public MonoBehaviour owner;
 			public override string ToString()
 			{
@@ -143,9 +143,8 @@ namespace UnityEngine
 		static readonly Stack<Frame> frames = new Stack<Frame>();
 		static Phase pass;
 		static MonoBehaviour owner;
-		static int index;
 		static string nextName;
-		static readonly Dictionary<string, KeyValuePair<MonoBehaviour, int>> named = new Dictionary<string, KeyValuePair<MonoBehaviour, int>>();
+		static readonly Dictionary<string, Control> named = new Dictionary<string, Control>();
 		static Control hot, focused;
 		static Vector2 lastMouse;
 
@@ -191,7 +190,6 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in painters)
 			{
 				owner = b;
-				index = 0;
 				matrix = Matrix4x4.identity;
 				enabled = true;
 				color = Color.white;
@@ -230,16 +228,17 @@ namespace UnityEngine
 			Control c = new Control
 			{
 				kind = kind, rect = clipped ? screen : shown, text = text, texture = texture == null ? null : texture.name,
-				enabled = enabled, interactive = interactive && !clipped, clipped = clipped, owner = owner, index = index++
+				enabled = enabled, interactive = interactive && !clipped, clipped = clipped, owner = owner
 			};
-			if (nextName != null && owner != null) named[nextName] = new KeyValuePair<MonoBehaviour, int>(owner, c.index);
+			if (nextName != null) named[nextName] = c;
 			nextName = null;
 			if (pass == Phase.Repaint && c.rect.width > 0 && c.rect.height > 0 && Overlaps(screen, new Rect(0, 0, Screen.width, Screen.height)))
 				recording.Add(c);
 			return c;
 		}
 
-		static bool Is(Control a, Control b) { return a != null && b != null && a.owner == b.owner && a.index == b.index; }
+		/// <summary>The same control as one drawn in another pass: the same behaviour, kind and place.</summary>
+		static bool Is(Control a, Control b) { return a != null && b != null && a.owner == b.owner && a.kind == b.kind && a.rect == b.rect; }
 
 		public static void DrawTexture(Rect position, Texture image) { Record("Texture", position, null, image, false); }
 		public static void Label(Rect position, string text, GUIStyle style) { Record("Label", position, text, style.normal.background, false); }
@@ -297,8 +296,8 @@ namespace UnityEngine
 
 		public static void FocusControl(string name)
 		{
-			KeyValuePair<MonoBehaviour, int> at;
-			focused = name != null && named.TryGetValue(name, out at) ? new Control { owner = at.Key, index = at.Value } : null;
+			Control at;
+			focused = name != null && named.TryGetValue(name, out at) ? at : null;
 		}
 
 		public static void BeginGroup(Rect position) { BeginGroup(position, null); }
