@@ -12,6 +12,7 @@ public class Seat
 	public User user;
 	public long chipsOnTable, chipsInPot;
 	public bool active, folded, blind = true;
+	public int blindBets;
 	public string[] hand;
 	public string lastActionDesc;
 }
@@ -20,7 +21,7 @@ public class Table
 {
 	public int tableId;
 	public string tableName, speed, ownerId;
-	public long smallBlind, bigBlind, minBuyIn, maxBuyIn, blindBetLimit;
+	public long smallBlind, bigBlind, minBuyIn, maxBuyIn, blindBetLimit, potLimit;
 	public int playInterval;
 	public const int MaxSeats = 5;
 	public readonly Dictionary<int, Seat> seats = new Dictionary<int, Seat>();
@@ -46,8 +47,8 @@ public static partial class Server
 			long boot = boots[i % 3];
 			tables.Add(new Table
 			{
-				tableId = i + 1, tableName = names[i], speed = i < 3 ? "normal" : "fast", smallBlind = boot, bigBlind = boot * 2,
-				minBuyIn = boot * 20, maxBuyIn = boot * 200, blindBetLimit = boot * 128, playInterval = i < 3 ? 30000 : 15000
+				tableId = i + 1, tableName = names[i], speed = i < 3 ? "normal" : "fast", smallBlind = boot / 2, bigBlind = boot,
+				minBuyIn = boot * 20, maxBuyIn = boot * 200, blindBetLimit = boot * 64, potLimit = boot * 3200, playInterval = i < 3 ? 15000 : 10000
 			});
 		}
 		new Thread(() => { while (true) { Thread.Sleep(100); lock (state) Tick(); } }) { IsBackground = true }.Start();
@@ -69,7 +70,7 @@ public static partial class Server
 			{ "smallBlind", t.smallBlind }, { "minBuyIn", t.minBuyIn }, { "maxBuyIn", t.maxBuyIn }, { "noOfSeatsTaken", t.seats.Count },
 			{ "totNoOfSeats", Table.MaxSeats }, { "isSitNgo", false }, { "tournamentStarted", false }, { "entryFee", 0L },
 			{ "dealerFee", 0L }, { "casinoNo", 0 }, { "tableNo", t.tableId }, { "ownerId", t.ownerId },
-			{ "blindBetLimit", t.blindBetLimit }, { "potLimit", t.blindBetLimit * 8 }
+			{ "blindBetLimit", t.blindBetLimit }, { "potLimit", t.potLimit }
 		};
 	}
 
@@ -264,16 +265,7 @@ public static partial class Server
 					ToTable(table, "mesg recvd", u => new Dictionary<string, object> { { "userId", user.userId }, { "mesg", text }, { "name", user.name } });
 				return true;
 			case "open cards":
-				if (seat == null || !seat.active || seat.folded || !seat.blind) return true;
-				seat.blind = false;
-				foreach (User u in table.present.ToList())
-				{
-					Dictionary<string, object> d = u == user
-						? new Dictionary<string, object> { { "handStrength", Strength(seat.hand) }, { "hand", seat.hand } }
-						: new Dictionary<string, object> { { "byUserId", user.userId } };
-					AddSideShow(d, table, u);
-					u.session?.Send(u == user ? "cards opened" : "cards seen", d);
-				}
+				if (seat != null && seat.active && !seat.folded && seat.blind) OpenCards(table, seat);
 				return true;
 			case "fold":
 				if (seat != null && table.playing && seat.active && !seat.folded)
@@ -288,7 +280,9 @@ public static partial class Server
 				if (!OnTurn(table, seat)) return true;
 				if (command == "raise") table.stake = Math.Min(table.stake * 2, table.blindBetLimit);
 				Bet(table, seat, command == "raise" ? "double" : "chaal");
-				NextTurn(table, seat, null);
+				if (table.pot >= table.potLimit) Win(table, Active(table).OrderByDescending(s => Rank(s.hand)).First(), true);
+				else NextTurn(table, seat, null);
+				if (table.playing && seat.blind && ++seat.blindBets == 4) OpenCards(table, seat);
 				return true;
 			case "show":
 				if (!OnTurn(table, seat)) return true;
@@ -314,6 +308,20 @@ public static partial class Server
 				return true;
 		}
 		return false;
+	}
+
+	/// <summary>The player sees its cards: it gets them, the others are told it is no longer blind.</summary>
+	static void OpenCards(Table table, Seat seat)
+	{
+		seat.blind = false;
+		foreach (User u in table.present.ToList())
+		{
+			Dictionary<string, object> d = u == seat.user
+				? new Dictionary<string, object> { { "handStrength", Strength(seat.hand) }, { "hand", seat.hand } }
+				: new Dictionary<string, object> { { "byUserId", seat.user.userId } };
+			AddSideShow(d, table, u);
+			u.session?.Send(u == seat.user ? "cards opened" : "cards seen", d);
+		}
 	}
 
 	static bool OnTurn(Table table, Seat seat)
@@ -343,19 +351,19 @@ public static partial class Server
 	static void StartHand(Table table)
 	{
 		table.nextHandAt = DateTime.MaxValue;
-		List<Seat> players = table.seats.Values.Where(s => s.chipsOnTable >= table.smallBlind).OrderBy(s => s.seatNo).ToList();
+		List<Seat> players = table.seats.Values.Where(s => s.chipsOnTable >= table.bigBlind).OrderBy(s => s.seatNo).ToList();
 		if (players.Count < 2) return;
 		List<string> cards = ("A23456789TJQK".SelectMany(r => "cdhs".Select(su => r.ToString() + su))).OrderBy(c => deck.Next()).ToList();
 		foreach (Seat s in table.seats.Values)
 		{
 			bool plays = players.Contains(s);
-			s.active = plays; s.folded = !plays; s.blind = true; s.chipsInPot = 0; s.lastActionDesc = null;
+			s.active = plays; s.folded = !plays; s.blind = true; s.blindBets = 0; s.chipsInPot = 0; s.lastActionDesc = null;
 			s.hand = plays ? cards.Skip(players.IndexOf(s) * 3).Take(3).ToArray() : null;
-			if (plays) { s.chipsOnTable -= table.smallBlind; s.chipsInPot = table.smallBlind; s.user.handsPlayed++; }
+			if (plays) { s.chipsOnTable -= table.bigBlind; s.chipsInPot = table.bigBlind; s.user.handsPlayed++; }
 		}
 		table.playing = true;
-		table.pot = table.smallBlind * players.Count;
-		table.stake = table.smallBlind;
+		table.pot = table.bigBlind * players.Count;
+		table.stake = table.bigBlind;
 		table.sideShowFrom = table.sideShowTo = null;
 		table.dealerSeatNo = (players.FirstOrDefault(s => s.seatNo > table.dealerSeatNo) ?? players[0]).seatNo;
 		Seat first = NextActive(table, table.dealerSeatNo);

@@ -1,8 +1,8 @@
 // Stand-in for the Unity engine's immediate-mode GUI (UnityEngine.GUI, GUIStyle, GUISkin, GUIContent,
 // GUIUtility) and its input (Input, Touch, KeyCode): each pass records the controls drawn with their
 // screen rects, and mouse and keyboard events go to the control the engine would give them to. Groups
-// offset what they hold but do not clip it, since they are sized by art that the blank placeholders are
-// smaller than; scroll views and the screen clip.
+// offset what they hold but do not clip it, and what lies past the screen's edge is kept and can be
+// clicked, since layouts are sized by art that the blank placeholders are smaller than; scroll views clip.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -195,7 +195,7 @@ namespace UnityEngine
 				color = Color.white;
 				depth = 0;
 				frames.Clear();
-				frames.Push(new Frame { clip = new Rect(0, 0, Screen.width, Screen.height) });
+				frames.Push(new Frame { clip = new Rect(-10000, -10000, 20000, 20000) });
 				int first = recording.Count;
 				b.Call("OnGUI");
 				for (int i = first; i < recording.Count; i++) recording[i].depth = depth;
@@ -218,8 +218,6 @@ namespace UnityEngine
 			return new Rect(x0, y0, Math.Max(0, x1 - x0), Math.Max(0, y1 - y0));
 		}
 
-		static bool Overlaps(Rect a, Rect b) { return a.x < b.x + b.width && b.x < a.x + a.width && a.y < b.y + b.height && b.y < a.y + a.height; }
-
 		/// <summary>Records a control; true when it is the one this pass's event goes to.</summary>
 		static Control Record(string kind, Rect position, string text, Texture texture, bool interactive)
 		{
@@ -232,8 +230,7 @@ namespace UnityEngine
 			};
 			if (nextName != null) named[nextName] = c;
 			nextName = null;
-			if (pass == Phase.Repaint && c.rect.width > 0 && c.rect.height > 0 && Overlaps(screen, new Rect(0, 0, Screen.width, Screen.height)))
-				recording.Add(c);
+			if (pass == Phase.Repaint && c.rect.width > 0 && c.rect.height > 0) recording.Add(c);
 			return c;
 		}
 

@@ -92,6 +92,30 @@ sealed class Player : IDisposable
 
 static class Players
 {
+	/// <summary>A guest who has named itself and reached the lobby.</summary>
+	public static Player InLobby(ServerProcess server, string name)
+	{
+		Player player = new Player(server.address);
+		player.Do("wait 4\nclick 470 330");
+		player.WaitFor("Enter Player Name");
+		player.Do("click 470 460\ntype " + name + "\nclick 470 580");
+		player.WaitFor("\"Lv.1\"");
+		return player;
+	}
+
+	/// <summary>Quick play, then the seat clicked at (x, y) with the lowest buy-in.</summary>
+	public static Player Seated(ServerProcess server, string name, string seat)
+	{
+		Player player = InLobby(server, name);
+		player.Do("click 150 350");
+		player.WaitFor("emptySeat");
+		player.Do("click " + seat);
+		player.WaitFor("\"OK\"");
+		player.Do("click 479 336");
+		player.WaitFor("\"" + name + "\"");
+		return player;
+	}
+
 	public static string NewDataDir()
 	{
 		string dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
