@@ -421,7 +421,7 @@ public static partial class Server
 		NextTurn(table, from, null, sideShow);
 	}
 
-	/// <summary>The winner takes the pot; at a show every hand still in is shown.</summary>
+	/// <summary>The winner takes the pot and its cards are shown; at a show every hand still in is shown.</summary>
 	static void Win(Table table, Seat winner, bool show)
 	{
 		long won = table.pot;
@@ -431,7 +431,7 @@ public static partial class Server
 		table.playing = false;
 		table.pot = 0;
 		List<Dictionary<string, object>> players = table.seats.Values.OrderBy(s => s.seatNo)
-			.Select(s => PlayerJson(s, show && s.active && !s.folded)).ToList();
+			.Select(s => PlayerJson(s, s == winner || show && s.active && !s.folded)).ToList();
 		ToTable(table, "game won", u => new Dictionary<string, object>
 		{
 			{ "dealerSeatNo", table.dealerSeatNo }, { "totPotAmt", won }, { "communityCards", new string[0] }, { "players", players },

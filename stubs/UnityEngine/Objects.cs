@@ -10,7 +10,8 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name { get; set; }
+		string ownName;
+		public virtual string name { get { return ownName; } set { ownName = value; } }
 
 		public static Object FindObjectOfType(Type type)
 		{
@@ -51,6 +52,7 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject { get; internal set; }
+		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public Transform transform { get { return gameObject.transform; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
 	}
@@ -169,7 +171,6 @@ namespace UnityEngine
 		{
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.gameObject = this;
-			c.name = name;
 			if (template != null)
 				foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
 					f.SetValue(c, f.GetValue(template));
