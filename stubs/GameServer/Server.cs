@@ -145,10 +145,12 @@ public static class Json
 		else throw new ArgumentException("no JSON for " + value.GetType());
 	}
 
-	/// <summary>The request's object; a string holding a number is read as that number where one is asked for.</summary>
+	/// <summary>The request's object (the client puts raw line breaks into chat strings); a string holding a
+	/// number is read as that number where one is asked for.</summary>
 	public static JsonElement Read(string data)
 	{
-		try { return JsonDocument.Parse(string.IsNullOrWhiteSpace(data) ? "{}" : data).RootElement; }
+		data = string.IsNullOrWhiteSpace(data) ? "{}" : data.Replace("\r", "\\r").Replace("\n", "\\n");
+		try { return JsonDocument.Parse(data).RootElement; }
 		catch (JsonException) { return JsonDocument.Parse("{}").RootElement; }
 	}
 

@@ -114,4 +114,41 @@ public class TableTests
 			Assert.Contains("received accept side show", server.Log);
 		}
 	}
+
+	[Fact]
+	public void AtAShowBothHandsAreShownAndOnePlayerTakesThePot()
+	{
+		using (ServerProcess server = new ServerProcess())
+		using (Player asha = Players.Seated(server, "Asha", Bottom))
+		using (Player ravi = Players.Seated(server, "Ravi", TopRight))
+		{
+			Player first = Turn(asha, ravi), second = first == asha ? ravi : asha;
+			first.Do("wait 1\n" + Show);
+			for (int i = 0; i < 20 && Cards(second, "50,65)", false) < 3; i++) second.Do("wait 0.2");
+			Assert.Equal(3, Cards(second, "50,65)", false));
+			Assert.Equal(3, Cards(second, "37.5,48.75)", false));
+			second.Do("wait 1");
+			bool firstWon = second.Screen.Contains("\"2100\"") && second.Screen.Contains("\"1900\"");
+			bool secondWon = second.Screen.Contains("\"2200\"") && second.Screen.Contains("\"1800\"");
+			Assert.True(firstWon ^ secondWon);
+			Assert.Contains("received show", server.Log);
+		}
+	}
+
+	[Fact]
+	public void ChatMessagesReachTheOtherPlayerAndAnEmptyOneIsNotSent()
+	{
+		using (ServerProcess server = new ServerProcess())
+		using (Player asha = Players.Seated(server, "Asha", Bottom))
+		using (Player ravi = Players.Seated(server, "Ravi", TopRight))
+		{
+			Assert.Contains("\"I love Teen Patti Club.\"", asha.Do("click 847 40"));
+			asha.Do("click 620 97");
+			Assert.DoesNotContain("received send mesg", server.Log);
+			asha.Do("click 667 147");
+			Assert.Contains("\"I love Teen Patti Club.", ravi.WaitFor("I love Teen Patti Club."));
+			asha.Do("click 847 40\nclick 667 97\ntype hello there\nclick 620 97");
+			Assert.Contains("\"hello there", ravi.WaitFor("hello there"));
+		}
+	}
 }
