@@ -3,19 +3,19 @@ using Xunit;
 
 public class TableTests
 {
-	const string Bottom = "500 485", TopRight = "740 195", Left = "170 435";
-	const string See = "click 315 415", Pack = "click 275 600", Chaal = "click 685 600", Show = "click 155 600", SideShow = "click 782 600", Double = "click 62 600";
+	internal const string Bottom = "500 485", TopRight = "740 195", Left = "170 435";
+	internal const string See = "click 315 415", Pack = "click 275 600", Chaal = "click 685 600", Show = "click 155 600", SideShow = "click 782 600", Double = "click 62 600";
 
 	/// <summary>How many cards of that drawn size the player's screen shows, face down or face up.</summary>
-	static int Cards(Player p, string size, bool back)
+	internal static int Cards(Player p, string size, bool back)
 	{
 		return p.Screen.Split('\n').Count(l => l.Contains(size + " [TeenPatti/PlayingCards/") && l.Contains("cardBack") == back);
 	}
 
-	static bool MyTurn(Player p) { return p.Screen.Contains("\"Chaal\" [TeenPatti/InGame/active]\n"); }
+	internal static bool MyTurn(Player p) { return p.Screen.Contains("\"Chaal\" [TeenPatti/InGame/active]\n"); }
 
 	/// <summary>Waits for the deal and gives the players in the order they are to act.</summary>
-	static Player[] InTurnOrder(params Player[] players)
+	internal static Player[] InTurnOrder(params Player[] players)
 	{
 		for (int i = 0; i < 40 && (i == 0 || !players.Any(MyTurn)); i++) foreach (Player p in players) p.Do("wait 0.1");
 		Player first = players.First(MyTurn);
@@ -36,102 +36,12 @@ public class TableTests
 			Assert.Contains("\"Leave Table\" [TeenPatti/InGame/PauseMenu/Button] (disabled)", pause);
 			Assert.DoesNotContain("PAUSE MENU", player.Do("click 480 217"));
 			Assert.Contains("\"\\n\\nBoot amount on this table is 100\"", player.Do("click 114 40"));
-			player.Do("click 50 600\nclick 40 40\nclick 480 529");
+			player.Do("click 50 600\nclick 40 40\nclick 480 425");
+			player.WaitFor("emptySeat");
+			Assert.Equal(2, server.Log.Split('\n').Count(l => l.Contains("received play now")));
+			player.Do("click 40 40\nclick 480 529");
 			Assert.Contains("\"Lv.1\"", player.WaitFor("\"Lv.1\""));
 			Assert.Contains("received leave table", server.Log);
-		}
-	}
-
-	[Fact]
-	public void TwoPlayersSeeChaalDoubleAndPackThenTheNextHandIsDealt()
-	{
-		using (ServerProcess server = new ServerProcess())
-		using (Player asha = Players.Seated(server, "Asha", Bottom))
-		using (Player ravi = Players.Seated(server, "Ravi", TopRight))
-		{
-			Player[] order = InTurnOrder(asha, ravi);
-			Player first = order[0], second = order[1];
-			first.Do("wait 1.5");
-			Assert.Equal(3, Cards(first, "50,65)", true));
-			Assert.Equal(3, Cards(first, "37.5,48.75)", true));
-			Assert.Contains("\"See\"", first.Screen);
-			Assert.Contains("\"200\" [TeenPatti/InGame/total_pot]", first.Screen);
-
-			first.Do(See);
-			Assert.DoesNotContain("\"See\"", first.Screen);
-			Assert.Equal(3, Cards(first, "50,65)", false));
-			Assert.Equal(3, Cards(first, "37.5,48.75)", true));
-			Assert.Equal(3, Cards(second, "37.5,48.75)", true));
-
-			first.Do(Chaal);
-			Assert.Contains("\"400\" [TeenPatti/InGame/total_pot]", second.WaitFor("\"400\" [TeenPatti/InGame/total_pot]"));
-			second.Do(Double);
-			Assert.Contains("\"600\" [TeenPatti/InGame/total_pot]", first.WaitFor("\"600\" [TeenPatti/InGame/total_pot]"));
-			Assert.Contains("is going for 2x", first.Screen);
-
-			first.Do(Pack);
-			second.WaitFor("has packed");
-			Assert.Contains("\"2300\"", second.WaitFor("\"2300\""));
-			Assert.Contains("received fold", server.Log);
-			Assert.Contains("\"200\" [TeenPatti/InGame/total_pot]", second.WaitFor("\"200\" [TeenPatti/InGame/total_pot]", 10));
-		}
-	}
-
-	static Player Turn(params Player[] players) { return InTurnOrder(players)[0]; }
-
-	[Fact]
-	public void ASideShowRejectedKeepsBothInAndOneAcceptedPacksTheWeakerHand()
-	{
-		using (ServerProcess server = new ServerProcess())
-		using (Player asha = Players.Seated(server, "Asha", Bottom))
-		using (Player ravi = Players.Seated(server, "Ravi", TopRight))
-		using (Player meena = Players.Seated(server, "Meena", Left))
-		{
-			Player[] all = { asha, ravi, meena };
-			Turn(all).Do(Pack);
-			foreach (Player p in all) p.WaitFor("\"See\"", 12);
-			foreach (Player p in all) p.Do(See);
-			Player first = Turn(all);
-			first.Do(Chaal);
-			Player second = Turn(all);
-			second.Do(Chaal);
-			Player third = Turn(all);
-			Assert.Equal(3, new[] { first, second, third }.Distinct().Count());
-			Assert.Contains("\"Side Show\" [TeenPatti/InGame/active]\n", third.Screen);
-			third.Do(SideShow);
-			Assert.Contains("\"sends you a side show request\"", second.WaitFor("side show request"));
-			second.Do("click 364 236");
-			Assert.Contains("rejected side show request", first.WaitFor("rejected side show request"));
-
-			Assert.Same(first, Turn(all));
-			first.Do(SideShow);
-			third.WaitFor("side show request");
-			third.Do("click 524 236");
-			string result = second.WaitFor("won the side show");
-			Assert.Contains("won the side show", result);
-			Assert.Contains("\"Packed\"", result);
-			Assert.Contains("received reject side show", server.Log);
-			Assert.Contains("received accept side show", server.Log);
-		}
-	}
-
-	[Fact]
-	public void AtAShowBothHandsAreShownAndOnePlayerTakesThePot()
-	{
-		using (ServerProcess server = new ServerProcess())
-		using (Player asha = Players.Seated(server, "Asha", Bottom))
-		using (Player ravi = Players.Seated(server, "Ravi", TopRight))
-		{
-			Player first = Turn(asha, ravi), second = first == asha ? ravi : asha;
-			first.Do("wait 1\n" + Show);
-			for (int i = 0; i < 20 && Cards(second, "50,65)", false) < 3; i++) second.Do("wait 0.2");
-			Assert.Equal(3, Cards(second, "50,65)", false));
-			Assert.Equal(3, Cards(second, "37.5,48.75)", false));
-			second.Do("wait 1");
-			bool firstWon = second.Screen.Contains("\"2100\"") && second.Screen.Contains("\"1900\"");
-			bool secondWon = second.Screen.Contains("\"2200\"") && second.Screen.Contains("\"1800\"");
-			Assert.True(firstWon ^ secondWon);
-			Assert.Contains("received show", server.Log);
 		}
 	}
 
@@ -149,6 +59,56 @@ public class TableTests
 			Assert.Contains("\"I love Teen Patti Club.", ravi.WaitFor("I love Teen Patti Club."));
 			asha.Do("click 847 40\nclick 667 97\ntype hello there\nclick 620 97");
 			Assert.Contains("\"hello there", ravi.WaitFor("hello there"));
+		}
+	}
+
+	[Fact]
+	public void TheTableListSwitchesSpeedRefreshesHidesEmptyTablesAndJoins()
+	{
+		using (ServerProcess server = new ServerProcess())
+		using (Player player = Players.InLobby(server, "Asha"))
+		{
+			string normal = player.Do("click 370 350\nwait 1");
+			Assert.Contains("\"Jaipur 1\"", normal);
+			Assert.Contains("\"100/2K\"", normal);
+			string fast = player.Do("click 595 114\nwait 1");
+			Assert.Contains("\"Mumbai 5\"", fast);
+			Assert.DoesNotContain("Jaipur", fast);
+			player.Do("click 1240 109\nwait 1");
+			Assert.Equal(3, server.Log.Split('\n').Count(l => l.Contains("received get table list")));
+			string hidden = player.Do("click 710 589");
+			Assert.DoesNotContain("Mumbai", hidden);
+			Assert.Contains("\"Mumbai 5\"", player.Do("click 710 589"));
+			player.Do("click 1175 170");
+			player.WaitFor("emptySeat");
+			Assert.Contains("received join table {\"casinoNo\":0,\"isSitNgo\":false,\"speed\":\"fast\",\"tableId\":4", server.Log);
+		}
+	}
+
+	[Fact]
+	public void ABuyInPastTheChipsIsRefusedThenASeatIsTakenChipsAddedAndTheSeatLeft()
+	{
+		using (ServerProcess server = new ServerProcess())
+		using (Player player = Players.InLobby(server, "Asha"))
+		{
+			player.Do("click 370 350\nwait 1\nclick 1175 280");
+			player.WaitFor("emptySeat");
+			player.Do("click " + Bottom + "\ndrag 362 227 900 227");
+			Assert.Contains("\"200,000\"", player.Screen);
+			string refused = player.Do("click 479 336\nwait 0.5");
+			Assert.Contains("\"INSUFFICIENT CHIPS!\"", refused);
+			Assert.Contains("you currently have 50000 chips", refused);
+
+			player.Do("click 416 454\nclick " + Bottom + "\ndrag 900 227 300 227");
+			Assert.Contains("\"20,000\"", player.Screen);
+			player.Do("click 479 336");
+			Assert.Contains("Label (385,526,80,30) \"20000\"", player.WaitFor("\"20000\""));
+			player.Do("click 188 40");
+			Assert.Contains("Label (385,526,80,30) \"40000\"", player.WaitFor("\"40000\""));
+			player.Do("click 40 40\nclick 480 321");
+			player.WaitFor("emptySeat");
+			Assert.Contains("received leave seat", server.Log);
+			Assert.Equal(5, player.Screen.Split('\n').Count(l => l.StartsWith("Button") && l.Contains("[TeenPatti/InGame/emptySeat]")));
 		}
 	}
 }
