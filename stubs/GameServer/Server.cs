@@ -183,6 +183,11 @@ public class User
 		{ "sound", true }, { "vibrate", true }, { "handStrengthMeter", true }, { "pushNotifications", true }
 	};
 	public List<string> facebookFriends = new List<string>();
+	public HashSet<string> buddies = new HashSet<string>(), chipGiftsSentTo = new HashSet<string>();
+	public List<ChipGift> chipGifts = new List<ChipGift>();
+	public List<Feed> feeds = new List<Feed>();
+	public HashSet<long> hiddenFeeds = new HashSet<long>();
+	public List<int> accomplishments = new List<int>();
 	public Session session;
 }
 
@@ -346,11 +351,13 @@ public static partial class Server
 		from.session = session;
 		session.Send(reply, SessionDetail(session));
 		user.firstTimeLogin = false;
+		Online(user);
 	}
 
 	static void EndSession(Session session)
 	{
 		sessions.Remove(session.sessionId);
+		ToBuddies(session.user, "buddy logged off", new Dictionary<string, object> { { "userId", session.user.userId } });
 		if (session.user.session == session) session.user.session = null;
 		LeaveTables(session.user);
 	}
@@ -363,9 +370,9 @@ public static partial class Server
 			{ "userId", u.userId }, { "sessionId", s.sessionId }, { "publicKey", "123" }, { "name", u.name },
 			{ "playerAvtarId", u.playerAvtarId }, { "dealerAvtarId", u.dealerAvtarId }, { "chipsInHand", u.chipsInHand },
 			{ "casinoNo", 0 }, { "casinos", new[] { new Dictionary<string, object> { { "casinoNo", 0 }, { "casinoName", "Jaipur" } } } },
-			{ "levelNo", u.levelNo }, { "levelName", LevelName(u.levelNo) }, { "xp", u.xp }, { "xpToUnlockNextLevel", u.levelNo * 100 },
+			{ "levelNo", u.levelNo }, { "levelName", LevelName(u.levelNo) }, { "xp", u.xp }, { "xpToUnlockNextLevel", XpToNextLevel(u) },
 			{ "handsPlayed", u.handsPlayed }, { "handsWon", u.handsWon }, { "sitNGoPlayed", 0 }, { "sitNGoWon", 0 },
-			{ "highestWin", u.highestWin }, { "userSettings", u.settings }, { "newChipGifts", 0 },
+			{ "highestWin", u.highestWin }, { "userSettings", u.settings }, { "newChipGifts", u.chipGifts.Count(g => !g.accepted) },
 			{ "firstTimeLogin", u.firstTimeLogin }, { "privateTableBigBlind", 100L }, { "privateTableSpeed", "normal" },
 			{ "highestHand", new string[0] }, { "avtarsPurchased", new int[0] }, { "lockedGiftId", -1 }
 		};
@@ -403,7 +410,7 @@ public static partial class Server
 					if (request.Str(key) != null) user.settings[key] = request.Bool(key);
 				return true;
 		}
-		return TableCommand(session, command, request);
+		return TableCommand(session, command, request) || SocialCommand(session, command, request);
 	}
 
 	/// <summary>Lines typed on the server's console.</summary>

@@ -15,6 +15,7 @@ public class Seat
 	public int blindBets;
 	public string[] hand;
 	public string lastActionDesc;
+	public List<int> gifts = new List<int>();
 }
 
 public class Table
@@ -84,10 +85,10 @@ public static partial class Server
 			{ "playerAvtarId", u.playerAvtarId }, { "dealerAvtarId", u.dealerAvtarId }, { "chipsOnTable", s.chipsOnTable },
 			{ "noOfCardsInHand", s.hand == null ? 0 : 3 }, { "chipsInPot", s.chipsInPot }, { "active", s.active },
 			{ "folded", s.folded }, { "lastActionDesc", s.lastActionDesc }, { "lastAmtBet", 0 }, { "profilePicture", null },
-			{ "levelNo", u.levelNo }, { "levelName", LevelName(u.levelNo) }, { "xp", u.xp }, { "xpToUnlockNextLevel", u.levelNo * 100 },
+			{ "levelNo", u.levelNo }, { "levelName", LevelName(u.levelNo) }, { "xp", u.xp }, { "xpToUnlockNextLevel", XpToNextLevel(u) },
 			{ "chipsInhand", u.chipsInHand }, { "handsPlayed", u.handsPlayed }, { "handsWon", u.handsWon }, { "sitNGoPlayed", 0 },
 			{ "sitNGoWon", 0 }, { "highestWin", u.highestWin }, { "isBot", false }, { "isBlind", s.blind },
-			{ "highestHand", new string[0] }, { "gifts", new int[0] }
+			{ "highestHand", new string[0] }, { "gifts", s.gifts }
 		};
 		if (showHand && s.hand != null) p["hand"] = s.hand;
 		return p;
@@ -149,12 +150,14 @@ public static partial class Server
 		if (old != null && old != table) LeaveTable(user, old, false);
 		if (!table.present.Contains(user)) table.present.Add(user);
 		user.session.Send("table details", TableDetail(table, user));
+		ToBuddies(user, "buddy joined table", OnlineJson(user));
 	}
 
 	static void LeaveTable(User user, Table table, bool tell)
 	{
 		if (SeatOf(table, user) != null) LeaveSeat(user, table, false);
 		table.present.Remove(user);
+		ToBuddies(user, "buddy left table", OnlineJson(user));
 		if (tell) user.session?.Send("cur table left", new Dictionary<string, object> { { "chipsInHand", user.chipsInHand } });
 	}
 
@@ -427,6 +430,7 @@ public static partial class Server
 		long won = table.pot;
 		winner.chipsOnTable += won;
 		winner.user.handsWon++;
+		HandWon(winner.user);
 		winner.user.highestWin = Math.Max(winner.user.highestWin, won);
 		table.playing = false;
 		table.pot = 0;
