@@ -793,6 +793,7 @@ public class Poller
 				brivetoMainMenu.gameState.allottedSeats = tmpState.allottedSeats;
 				brivetoMainMenu.gameState.playerSeatNo = tmpState.playerSeatNo;
 				brivetoMainMenu.gameState.duration = duration;
+				brivetoMainMenu.gameState.buddyRequests = tmpState.buddyRequests;
 				Dictionary<int, Player> players = new Dictionary<int, Player> ();
 				foreach (Player player in brivetoMainMenu.gameState.allottedSeats.Values) {
 					player.active = false;

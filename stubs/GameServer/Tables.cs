@@ -27,7 +27,7 @@ public class Table
 	public const int MaxSeats = 5;
 	public readonly Dictionary<int, Seat> seats = new Dictionary<int, Seat>();
 	public readonly List<User> present = new List<User>();
-	public bool playing;
+	public bool playing, handPlayed;
 	public int dealerSeatNo, turnSeatNo;
 	public long stake, pot;
 	public DateTime turnEndsAt, nextHandAt = DateTime.MaxValue;
@@ -364,7 +364,7 @@ public static partial class Server
 			s.hand = plays ? cards.Skip(players.IndexOf(s) * 3).Take(3).ToArray() : null;
 			if (plays) { s.chipsOnTable -= table.bigBlind; s.chipsInPot = table.bigBlind; s.user.handsPlayed++; }
 		}
-		table.playing = true;
+		table.playing = table.handPlayed = true;
 		table.pot = table.bigBlind * players.Count;
 		table.stake = table.bigBlind;
 		table.sideShowFrom = table.sideShowTo = null;
@@ -457,7 +457,7 @@ public static partial class Server
 		{
 			if (!t.playing && DateTime.Now >= t.nextHandAt)
 			{
-				ToTable(t, "game ended", u => null);
+				if (t.handPlayed) ToTable(t, "game ended", u => null);
 				foreach (Seat s in t.seats.Values) { s.active = false; s.folded = false; s.hand = null; s.chipsInPot = 0; s.lastActionDesc = null; }
 				StartHand(t);
 			}

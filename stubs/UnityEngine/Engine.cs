@@ -50,7 +50,7 @@ namespace UnityEngine
 		{
 			if (pendingLevel == null) return;
 			foreach (GameObject go in GameObject.scene.Where(g => !g.keptOnLoad).ToArray())
-				Object.Destroy(go);
+				Object.DestroyNow(go);
 			scenes[pendingLevel]();
 			pendingLevel = null;
 		}
@@ -280,6 +280,8 @@ namespace UnityEngine
 					if (r.wakeAt <= now) Step(b, r);
 			}
 			GUI.Pass(Behaviours());
+			foreach (GameObject go in Object.destroyed.ToArray()) Object.DestroyNow(go);
+			Object.destroyed.Clear();
 			Application.LoadPendingLevel();
 		}
 

@@ -159,7 +159,7 @@ namespace UnityEngine
 
 		internal static void Pass(MonoBehaviour[] behaviours)
 		{
-			MonoBehaviour[] painters = behaviours.Where(b => b.GetType().GetMethod("OnGUI",
+			MonoBehaviour[] painters = behaviours.Where(b => b.started && b.GetType().GetMethod("OnGUI",
 				System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic) != null).ToArray();
 			Vector2 mouse = Input.guiPoint;
 			Run(painters, Phase.Layout);

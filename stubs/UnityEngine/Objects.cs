@@ -32,14 +32,22 @@ namespace UnityEngine
 			return copy;
 		}
 
+		internal static readonly List<GameObject> destroyed = new List<GameObject>();
+
+		/// <summary>Destroys the object, with its children, at the end of the frame, as the engine does.</summary>
 		public static void Destroy(Object obj)
 		{
 			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
-			if (go == null || !GameObject.scene.Remove(go)) return;
+			if (go != null) destroyed.Add(go);
+		}
+
+		internal static void DestroyNow(GameObject go)
+		{
+			if (!GameObject.scene.Remove(go)) return;
 			foreach (Component c in go.components.ToArray())
 				(c as MonoBehaviour)?.Call("OnDestroy");
 			foreach (GameObject child in GameObject.scene.Where(g => g.transform.parent == go.transform).ToArray())
-				Destroy(child);
+				DestroyNow(child);
 		}
 
 		public static void DontDestroyOnLoad(Object target)
