@@ -92,21 +92,23 @@ sealed class Player : IDisposable
 
 static class Players
 {
-	/// <summary>A guest who has named itself and reached the lobby.</summary>
-	public static Player InLobby(ServerProcess server, string name)
+	/// <summary>A guest who has named itself and reached the lobby; with facebook, one signed in through the
+	/// Facebook stand-in as fb + name.</summary>
+	public static Player InLobby(ServerProcess server, string name, bool facebook = false)
 	{
-		Player player = new Player(server.address);
-		player.Do("wait 4\nclick 470 330");
+		Player player = new Player(server.address, null, facebook
+			? new Dictionary<string, string> { { "FB_USER_ID", "fb" + name }, { "FB_USER_NAME", name } } : null);
+		player.Do("wait 4\nclick 470 " + (facebook ? "400" : "330"));
 		player.WaitFor("Enter Player Name");
-		player.Do("click 470 460\ntype " + name + "\nclick 470 580");
+		player.Do(facebook ? "click 470 580" : "click 470 460\ntype " + name + "\nclick 470 580");
 		player.WaitFor("\"Lv.1\"");
 		return player;
 	}
 
 	/// <summary>Quick play, then the seat clicked at (x, y) with the lowest buy-in.</summary>
-	public static Player Seated(ServerProcess server, string name, string seat)
+	public static Player Seated(ServerProcess server, string name, string seat, bool facebook = false)
 	{
-		Player player = InLobby(server, name);
+		Player player = InLobby(server, name, facebook);
 		player.Do("click 150 350");
 		player.WaitFor("emptySeat");
 		player.Do("click " + seat);
