@@ -20,4 +20,32 @@ public class SocialTests
 			Assert.DoesNotContain("\"Add Buddy\"", asha.Screen);
 		}
 	}
+
+	[Fact]
+	public void AGiftFromTheShopReachesItsReceiverAndTheLeaderboardListsThePlayers()
+	{
+		using (ServerProcess server = new ServerProcess())
+		using (Player asha = Players.Seated(server, "Asha", TableTests.Bottom, true))
+		using (Player ravi = Players.Seated(server, "Ravi", TableTests.TopRight, true))
+		{
+			asha.Do("click 720 220\nclick 518 221");
+			ravi.WaitFor("wants to add you as a buddy");
+			ravi.Do("click 524 236");
+			asha.WaitFor("is now your buddy");
+			asha.Do("click 479 236\nclick 720 220\nclick 518 221");
+			Assert.Contains("\"GIFT SHOP\"", asha.Do("click 515 157"));
+			asha.Do("click 480 452");
+			Assert.Contains("received send gift {\"userId\":\"1001\",\"giftId\":0}", server.Log);
+			Assert.Contains("sent Hotel keys to", ravi.WaitFor("sent Hotel keys to"));
+
+			using (Player meena = Players.InLobby(server, "Meena"))
+			{
+				string board = meena.Do("click 786 42\nwait 1");
+				Assert.Contains("\"LEADERBOARD\"", board);
+				Assert.Contains("\"You\"", board);
+				Assert.Contains("\"Asha\"", board);
+				Assert.Contains("\"Ravi\"", board);
+			}
+		}
+	}
 }
