@@ -49,8 +49,39 @@ public static class GameHost
 			menu.chatAreaSkin = ScriptableObject.CreateInstance<GUISkin>();
 			menu.wraptextstyle = new GUIStyle();
 		};
+		Application.scenes["SlotMachine"] = SlotMachineScene;
 		Application.LoadLevel("splash");
 		PlayerLoop.Frame();
+	}
+
+	static GameObject Child(GameObject parent, string name, bool rendered = true)
+	{
+		GameObject child = rendered ? new GameObject(name, typeof(Renderer)) : new GameObject(name);
+		child.transform.parent = parent.transform;
+		return child;
+	}
+
+	/// <summary>The slot machine's scene: its model's parts with renderers, the texture loader with the
+	/// GUIStyles its Inspector holds, and the two sprite animations as an Inspector sets them.</summary>
+	static void SlotMachineScene()
+	{
+		GameObject model = Child(new GameObject("SlotMachine"), "FBX_SLOT_MACHINE", false);
+		foreach (string part in new[] { "BG", "Frame", "Board" }) Child(model, part);
+		for (int reel = 1; reel <= 5; reel++)
+		{
+			GameObject spinner = Child(model, "Spinner0" + reel, false);
+			for (int box = (reel - 1) * 3; box < reel * 3; box++) Child(spinner, "box" + box);
+			for (int tile = 1; tile <= 18; tile++) Child(spinner, "Sp_tex_" + tile);
+		}
+		BRIVETO_LoadSlotTextures_js loader = new GameObject("SlotLoader", typeof(BRIVETO_LoadSlotTextures_js)).GetComponent<BRIVETO_LoadSlotTextures_js>();
+		loader.betleft = new GUIStyle(); loader.betright = new GUIStyle(); loader.buybtn = new GUIStyle();
+		loader.gui_style_lobby = new GUIStyle(); loader.settingbtn = new GUIStyle(); loader.guistylePayT = new GUIStyle();
+		loader.guistyleWindow = new GUIStyle();
+		new GameObject("AnimatedStrip", typeof(Renderer), typeof(AnimationSprites));
+		SpriteAnimationGUI_Basic sprite = new GameObject("SpriteAnimation", typeof(SpriteAnimationGUI_Basic)).GetComponent<SpriteAnimationGUI_Basic>();
+		sprite.sprite = Resources.Load("Animation/sprite") as Texture2D;
+		sprite.DisplayCord = new Rect(100, 100, 64, 64);
+		sprite.colCount = 16;
 	}
 
 	public static void RunFrames(float seconds)
@@ -95,6 +126,17 @@ public static class GameHost
 			case "wait":
 				RunFrames(at(0));
 				break;
+			case "slot":
+				if (GameObject.Find("SlotLoader") == null)
+				{
+					Application.LoadLevel("SlotMachine");
+					RunFrames(FrameSeconds);
+				}
+				GameObject.Find("SlotLoader").GetComponent<BRIVETO_LoadSlotTextures_js>().LoadSceneTextures(words.Length > 1 ? words[1] : null);
+				break;
+			case "animate":
+				GameObject.Find("SpriteAnimation").GetComponent<SpriteAnimationGUI_Basic>().Anim = true;
+				break;
 			case "screen":
 			case "":
 				break;
@@ -102,7 +144,7 @@ public static class GameHost
 				Quit();
 				return false;
 			default:
-				Console.WriteLine("actions: click X Y, drag X1 Y1 X2 Y2, type TEXT, key Escape, wait SECONDS, screen, quit");
+				Console.WriteLine("actions: click X Y, drag X1 Y1 X2 Y2, type TEXT, key Escape, wait SECONDS, screen, slot THEME, animate, quit");
 				return true;
 		}
 		RunFrames(0.5f);
@@ -120,6 +162,9 @@ public static class GameHost
 	{
 		StringBuilder s = new StringBuilder();
 		foreach (GUI.Control c in GUI.controls) s.AppendLine(c.ToString());
+		foreach (Renderer r in UnityEngine.Object.FindObjectsOfType<Renderer>())
+			s.AppendLine("Renderer " + Path(r.transform) + " [" + r.material.mainTexture?.name + "]"
+				+ (r.material.textureOffsets.ContainsKey("_MainTex") ? " offset " + r.material.textureOffsets["_MainTex"] + " scale " + r.material.textureScales["_MainTex"] : ""));
 		Append(s, "sound", AudioSource.played, ref soundsShown);
 		Append(s, "url", Application.openedURLs, ref urlsShown);
 		Append(s, "facebook", FB.posted, ref postsShown);
@@ -127,6 +172,8 @@ public static class GameHost
 		for (; vibrationsShown < Handheld.vibrations; vibrationsShown++) s.AppendLine("vibrate");
 		return s.ToString();
 	}
+
+	static string Path(Transform t) { return t.parent == null ? t.name : Path(t.parent) + "/" + t.name; }
 
 	static void Append(StringBuilder s, string kind, List<string> items, ref int shown)
 	{

@@ -21,6 +21,12 @@ namespace UnityEngine
 			return null;
 		}
 
+		/// <summary>Every component of the type in the scene (the host lists renderers with it).</summary>
+		public static T[] FindObjectsOfType<T>() where T : Component
+		{
+			return GameObject.scene.SelectMany(g => g.components.OfType<T>()).ToArray();
+		}
+
 		/// <summary>Copies a registered prefab (a GameObject made by the host) into the scene.</summary>
 		public static Object Instantiate(Object original)
 		{
