@@ -65,11 +65,16 @@ public static partial class Server
 	/// <summary>After a login: the buddies online, and the buddies told this one is.</summary>
 	static void Online(User user)
 	{
+		FriendsOnline(user);
+		ToBuddies(user, "buddy logged in", OnlineJson(user));
+	}
+
+	static void FriendsOnline(User user)
+	{
 		user.session.Send("friends online", new Dictionary<string, object>
 		{
 			{ "friendsOnline", Buddies(user).Where(b => b.session != null).Select(OnlineJson).ToList() }
 		});
-		ToBuddies(user, "buddy logged in", OnlineJson(user));
 	}
 
 	static bool SocialCommand(Session session, string command, JsonElement request)
@@ -89,6 +94,7 @@ public static partial class Server
 				other.buddies.Add(user.userId);
 				Seat seat = SeatOf(table, user);
 				other.session?.Send("buddy accepted", seat != null ? PlayerJson(seat) : PlayerJson(new Seat { user = user }));
+				FriendsOnline(user);
 				return true;
 			case "buddy rejected":
 				other?.session?.Send("buddy rejected", new Dictionary<string, object>());

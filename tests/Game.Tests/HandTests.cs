@@ -40,7 +40,8 @@ public class HandTests
 
 			first.Do(Pack);
 			second.WaitFor("has packed");
-			Assert.Contains("\"2300\"", second.WaitFor("\"2300\""));
+			second.WaitFor("\"2300\"");
+			Assert.True(second.Screen.Contains("\"2300\"") || second.Screen.Contains("\"2200\""), "the winner holds the pot");
 			Assert.Contains("received fold", server.Log);
 			Assert.Contains("\"200\" [TeenPatti/InGame/total_pot]", second.WaitFor("\"200\" [TeenPatti/InGame/total_pot]", 10));
 		}

@@ -48,4 +48,33 @@ public class SocialTests
 			}
 		}
 	}
+
+	[Fact]
+	public void ABuddysTableIsJoinedFromOnlineFriendsAndTheFirstWinUnlocksALevelToShare()
+	{
+		using (ServerProcess server = new ServerProcess())
+		using (Player asha = Players.Seated(server, "Asha", TableTests.Bottom, true))
+		using (Player ravi = Players.Seated(server, "Ravi", TableTests.TopRight, true))
+		{
+			asha.Do("click 720 220\nclick 518 221");
+			ravi.WaitFor("wants to add you as a buddy");
+			ravi.Do("click 524 236");
+			asha.WaitFor("is now your buddy");
+			asha.Do("click 479 236");
+			ravi.Do("click 40 40\nclick 480 529\nwait 1\nclick 900 300");
+
+			string level = asha.WaitFor("NEW LEVEL : 2");
+			Assert.Contains("\"CHIPS REWARD : 2000\"", level);
+			Assert.Contains("\"Skip\"", level);
+			asha.Do("click 374 192");
+			Assert.Contains("facebook: feed \"New Level Achieved\"", asha.Screen);
+			Assert.DoesNotContain("NEW LEVEL", asha.Do("click 524 192"));
+
+			string friends = ravi.Do("click 427 602\nwait 1");
+			Assert.Contains("Button (598,343,125,90) \"Asha\"", friends);
+			ravi.Do("click 1250 388");
+			ravi.WaitFor("\"Asha\"");
+			Assert.Contains("received join table {\"casinoNo\":0,\"isSitNgo\":false,\"speed\":\"normal\",\"tableId\":1", server.Log);
+		}
+	}
 }
