@@ -77,4 +77,32 @@ public class SocialTests
 			Assert.Contains("received join table {\"casinoNo\":0,\"isSitNgo\":false,\"speed\":\"normal\",\"tableId\":1", server.Log);
 		}
 	}
+
+	[Fact]
+	public void ChipsGoToABuddyFromTheLeaderboardAndAnInvitedBuddyTakesTheSeat()
+	{
+		using (ServerProcess server = new ServerProcess())
+		using (Player asha = Players.Seated(server, "Asha", TableTests.Bottom, true))
+		using (Player ravi = Players.Seated(server, "Ravi", TableTests.TopRight, true))
+		{
+			asha.Do("click 720 220\nclick 518 221");
+			ravi.WaitFor("wants to add you as a buddy");
+			ravi.Do("click 524 236");
+			asha.WaitFor("is now your buddy");
+			asha.Do("click 479 236");
+			ravi.Do("click 40 40\nclick 480 529\nwait 1\nclick 900 300");
+			string board = ravi.Do("click 786 42\nwait 1\nclick 685 375\nwait 1\nclick 1180 459\nwait 1");
+			Assert.Contains("\"Send Chips\" [TeenPatti/TableList/JoinTable] (disabled)", board);
+			Assert.Contains("received send chip gift {\"buddyFeedId\":-1,\"toUserId\":\"1000\"}", server.Log);
+			ravi.Do("click 470 68");
+
+			asha.WaitFor("NEW LEVEL : 2");
+			asha.Do("click 524 192\nwait 1\nclick 810 435\nwait 1\nclick 1180 420");
+			Assert.Contains("\"invited you to join table\"", ravi.WaitFor("invited you to join table"));
+			ravi.Do("click 364 236");
+			ravi.WaitFor("\"Asha\"");
+			Assert.Contains("received take seat {\"seatNo\":2,\"noOfChips\":2000}", server.Log);
+			Assert.Contains("\"Ravi\"", asha.WaitFor("\"Ravi\""));
+		}
+	}
 }
