@@ -6,7 +6,8 @@ using System.Text;
 /// The connection to the game server that the setting GAME_SERVER names (host:port, 127.0.0.1:9090 when it
 /// is not set). Each string goes as Java's writeUTF writes it: two bytes of length, big-endian, then UTF-8.
 /// A message is two strings, the command and its data; a null data goes as an empty string. Nothing here
-/// throws once connected: a failed write or read, or the end of the stream, closes the socket.
+/// throws once connected: a failed write or read closes the socket, and so does the end of the stream once
+/// the messages that came before it have been read.
 /// </summary>
 public class ClientSocket
 {
@@ -18,6 +19,11 @@ public class ClientSocket
 	/// Bytes received and not yet handed on as a message.
 	/// </summary>
 	private byte[] received = new byte[0];
+
+	/// <summary>
+	/// The server has closed its end; what it sent before is still read.
+	/// </summary>
+	private bool ended;
 
 	/// <summary>
 	/// Connects at once; throws when the server refuses, and leaves tcpSocket null when it does not answer
@@ -68,6 +74,7 @@ public class ClientSocket
 			return null;
 		}
 		received = received.AsSpan(offset).ToArray();
+		closed = ended && !availableBytes();
 		return new CommandData(command, data);
 	}
 
@@ -121,7 +128,7 @@ public class ClientSocket
 	/// </summary>
 	private void receive()
 	{
-		if (closed) {
+		if (closed || ended) {
 			return;
 		}
 		try {
@@ -129,7 +136,7 @@ public class ClientSocket
 				byte[] chunk = new byte[Math.Max(tcpSocket.Available, 1)];
 				int count = serverStream.Read(chunk, 0, chunk.Length);
 				if (count == 0) {
-					close();
+					endOfStream();
 					return;
 				}
 				int old = received.Length;
@@ -137,7 +144,15 @@ public class ClientSocket
 				Array.Copy(chunk, 0, received, old, count);
 			}
 		} catch (Exception) {
-			close();
+			endOfStream();
 		}
+	}
+
+	private void endOfStream()
+	{
+		ended = true;
+		close();
+		int offset = 0;
+		closed = unframe(ref offset) == null || unframe(ref offset) == null;
 	}
 }

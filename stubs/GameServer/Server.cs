@@ -97,6 +97,9 @@ public class Connection
 	}
 
 	public void Close() { try { client.Close(); } catch (Exception) { } }
+
+	/// <summary>Closes the sending side, so the client reads what was sent and then the end of the stream.</summary>
+	public void EndSending() { try { client.Client.Shutdown(SocketShutdown.Send); } catch (Exception) { } }
 }
 
 /// <summary>JSON as the client's parsers read it: whole numbers without a point, doubles always with one.</summary>
@@ -287,8 +290,13 @@ public static partial class Server
 						user.facebookId = facebookId;
 					}
 				}
-				else if (request.Str("userId") == null || !users.TryGetValue(request.Str("userId"), out user))
+				else if (request.Str("userId") == null)
 					user = NewUser(request.Str("name") ?? "Guest");
+				else if (!users.TryGetValue(request.Str("userId"), out user))
+				{
+					user = new User { userId = request.Str("userId"), name = request.Str("name") ?? "Guest", firstTimeLogin = false };
+					users[user.userId] = user;
+				}
 				LoggedIn(from, user, "logged in");
 				break;
 			case "login fast":
@@ -413,10 +421,35 @@ public static partial class Server
 		return TableCommand(session, command, request) || SocialCommand(session, command, request);
 	}
 
-	/// <summary>Lines typed on the server's console.</summary>
+	/// <summary>Lines typed on the server's console: "timeout NAME" answers that player's session with session timed
+	/// out, "invalid NAME" forgets it so its next message gets invalid session, "shutdown" tells every player and
+	/// stops the server.</summary>
 	public static void Console()
 	{
 		string line;
-		while ((line = System.Console.ReadLine()) != null) { }
+		while ((line = System.Console.ReadLine()) != null)
+			lock (state)
+			{
+				string[] words = line.Trim().Split(new[] { ' ' }, 2);
+				Session session = words.Length > 1 ? sessions.Values.FirstOrDefault(s => s.user.name == words[1]) : null;
+				if (words[0] == "shutdown")
+				{
+					foreach (Session s in sessions.Values.ToList())
+					{
+						s.Send("shutdown", null);
+						s.connection?.EndSending();
+					}
+					Log("shut down");
+					Thread.Sleep(1000);
+					Environment.Exit(0);
+				}
+				else if (session == null) Log("no session of a player named " + (words.Length > 1 ? words[1] : "(none)"));
+				else
+				{
+					if (words[0] == "timeout") session.Send("session timed out", null);
+					EndSession(session);
+					Log("ended the session of " + words[1]);
+				}
+			}
 	}
 }

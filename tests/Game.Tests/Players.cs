@@ -15,12 +15,16 @@ sealed class ServerProcess : IDisposable
 	readonly List<string> log = new List<string>();
 	public readonly string address;
 
-	public ServerProcess()
+	public ServerProcess(string address = null)
 	{
-		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		address = "127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
-		probe.Stop();
+		if (address == null)
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			address = "127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+		}
+		this.address = address;
 		ProcessStartInfo start = Players.Dotnet("GameServer.dll");
 		start.Environment["GAME_SERVER"] = address;
 		start.Environment["GAME_SERVER_TRACE"] = "1";
@@ -31,6 +35,9 @@ sealed class ServerProcess : IDisposable
 	}
 
 	public string Log { get { lock (log) return string.Join("\n", log); } }
+
+	/// <summary>A line typed on the server's console.</summary>
+	public void Type(string line) { process.StandardInput.WriteLine(line); }
 
 	public string LastOneTimePassword { get { return Regex.Matches(Log, @"one-time password is (\d+)").Last().Groups[1].Value; } }
 
