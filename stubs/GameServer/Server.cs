@@ -179,7 +179,9 @@ public class User
 	public long chipsInHand = 50000, highestWin;
 	public int levelNo = 1, xp, playerAvtarId = -2, dealerAvtarId, handsPlayed, handsWon;
 	public bool firstTimeLogin = true;
-	public DateTime bonusDueAt = DateTime.Now.AddHours(4);
+	public DateTime bonusDueAt = DateTime.Now.AddHours(4), dailyBonusOn;
+	public long privateBigBlind = 100;
+	public string privateSpeed = "normal";
 	public Dictionary<string, object> settings = new Dictionary<string, object>
 	{
 		{ "dailyBonus", true }, { "freeChipGifts", true }, { "friendsActivity", true }, { "chatBubble", true },
@@ -360,6 +362,7 @@ public static partial class Server
 		session.Send(reply, SessionDetail(session));
 		user.firstTimeLogin = false;
 		Online(user);
+		DailyBonusAtLogin(user);
 	}
 
 	static void EndSession(Session session)
@@ -381,7 +384,7 @@ public static partial class Server
 			{ "levelNo", u.levelNo }, { "levelName", LevelName(u.levelNo) }, { "xp", u.xp }, { "xpToUnlockNextLevel", XpToNextLevel(u) },
 			{ "handsPlayed", u.handsPlayed }, { "handsWon", u.handsWon }, { "sitNGoPlayed", 0 }, { "sitNGoWon", 0 },
 			{ "highestWin", u.highestWin }, { "userSettings", u.settings }, { "newChipGifts", u.chipGifts.Count(g => !g.accepted) },
-			{ "firstTimeLogin", u.firstTimeLogin }, { "privateTableBigBlind", 100L }, { "privateTableSpeed", "normal" },
+			{ "firstTimeLogin", u.firstTimeLogin }, { "privateTableBigBlind", u.privateBigBlind }, { "privateTableSpeed", u.privateSpeed },
 			{ "highestHand", new string[0] }, { "avtarsPurchased", new int[0] }, { "lockedGiftId", -1 }
 		};
 	}
@@ -418,7 +421,7 @@ public static partial class Server
 					if (request.Str(key) != null) user.settings[key] = request.Bool(key);
 				return true;
 		}
-		return TableCommand(session, command, request) || SocialCommand(session, command, request);
+		return TableCommand(session, command, request) || SocialCommand(session, command, request) || StoreCommand(session, command, request);
 	}
 
 	/// <summary>Lines typed on the server's console: "timeout NAME" answers that player's session with session timed

@@ -213,7 +213,8 @@ public static partial class Server
 					JoinTable(user, quick);
 				return true;
 			case "join table":
-				Table wanted = tables.FirstOrDefault(t => t.tableId == request.Long("tableId"));
+				Table wanted = request.Str("ownerId") != null && users.ContainsKey(request.Str("ownerId"))
+					? PrivateTable(users[request.Str("ownerId")]) : tables.FirstOrDefault(t => t.tableId == request.Long("tableId"));
 				if (wanted == null) Error(session.connection, 12, "This table is no longer available");
 				else JoinTable(user, wanted);
 				return true;

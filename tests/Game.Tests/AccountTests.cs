@@ -9,6 +9,7 @@ public class AccountTests
 	static string FirstLogin(Player player, string name)
 	{
 		player.Do("wait 4\n" + GuestLogin);
+		Players.CloseDailyBonus(player);
 		Assert.Contains("\"Enter Player Name\"", player.WaitFor("Enter Player Name"));
 		player.Do("click 470 460" + (name.Length > 0 ? "\ntype " + name : "") + "\ndrag 700 250 300 250\nclick 470 580");
 		return player.WaitFor("\"Lv.1\"");
@@ -65,7 +66,7 @@ public class AccountTests
 			player.Do("click 450 340\ntype 0000\nclick 470 430");
 			Assert.Contains("\"Please enter correct one time password\"", player.Screen);
 			player.Do("click 480 454\nclick 450 340\ntype \b\b\b\b" + server.LastOneTimePassword + "\nclick 470 430");
-			player.WaitFor("Enter Player Name");
+			Players.CloseDailyBonus(player);
 			player.Do("click 470 460\ntype Asha\nclick 470 580");
 			Assert.Contains("\"Asha\"", player.WaitFor("\"Lv.1\""));
 
@@ -88,7 +89,7 @@ public class AccountTests
 			Register(player, server, "ravi@mail.test", "first1", "first1");
 			player.WaitFor("e-mailed");
 			player.Do("click 450 340\ntype " + server.LastOneTimePassword + "\nclick 470 430");
-			player.WaitFor("Enter Player Name");
+			Players.CloseDailyBonus(player);
 			player.Do("click 470 580");
 			player.WaitFor("\"Lv.1\"");
 			player.Do(Settings + "\n" + Logout);

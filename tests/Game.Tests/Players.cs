@@ -106,10 +106,18 @@ static class Players
 		Player player = new Player(server.address, null, facebook
 			? new Dictionary<string, string> { { "FB_USER_ID", "fb" + name }, { "FB_USER_NAME", name } } : null);
 		player.Do("wait 4\nclick 470 " + (facebook ? "400" : "330"));
+		CloseDailyBonus(player);
 		player.WaitFor("Enter Player Name");
 		player.Do(facebook ? "click 470 580" : "click 470 460\ntype " + name + "\nclick 470 580");
 		player.WaitFor("\"Lv.1\"");
 		return player;
+	}
+
+	/// <summary>The daily bonus popup of a player's first login of the day, closed.</summary>
+	public static void CloseDailyBonus(Player player)
+	{
+		player.WaitFor("DAILY BONUS");
+		player.Do("click 470 67");
 	}
 
 	/// <summary>Quick play, then the seat clicked at (x, y) with the lowest buy-in.</summary>
