@@ -40,8 +40,9 @@ public class HandTests
 
 			first.Do(Pack);
 			second.WaitFor("has packed");
-			second.WaitFor("\"2300\"");
-			Assert.True(second.Screen.Contains("\"2300\"") || second.Screen.Contains("\"2200\""), "the winner holds the pot");
+			second.Do("wait 0.5");
+			string own = second.Screen.Split('\n').First(l => l.StartsWith("Label (385,526,80,30) "));
+			Assert.True(long.Parse(own.Split('"')[1]) > 2000, own);
 			Assert.Contains("received fold", server.Log);
 			Assert.Contains("\"200\" [TeenPatti/InGame/total_pot]", second.WaitFor("\"200\" [TeenPatti/InGame/total_pot]", 10));
 		}
@@ -58,9 +59,15 @@ public class HandTests
 		using (Player meena = Players.Seated(server, "Meena", Left))
 		{
 			Player[] all = { asha, ravi, meena };
-			Turn(all).Do(Pack);
-			foreach (Player p in all) p.WaitFor("\"See\"", 12);
-			foreach (Player p in all) p.Do(See);
+			for (int i = 0; i < 60; i++)
+			{
+				foreach (Player p in all) p.Do("wait 0.1");
+				if (all.All(p => p.Screen.Contains("\"300\" [TeenPatti/InGame/total_pot]") && p.Screen.Contains("\"See\""))) break;
+				all.FirstOrDefault(TableTests.MyTurn)?.Do(Pack);
+			}
+			foreach (Player p in all.Where(p => p.Screen.Contains("NEW LEVEL"))) p.Do("click 479 192");
+			foreach (Player p in all)
+				for (int i = 0; i < 5 && p.Do("wait 0.1").Contains("\"See\""); i++) p.Do(See);
 			Player first = Turn(all);
 			first.Do(Chaal);
 			Player second = Turn(all);

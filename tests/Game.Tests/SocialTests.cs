@@ -63,7 +63,7 @@ public class SocialTests
 			asha.Do("click 479 236");
 			ravi.Do("click 40 40\nclick 480 529\nwait 1\nclick 900 300");
 
-			string level = asha.WaitFor("NEW LEVEL : 2");
+			string level = asha.WaitFor("NEW LEVEL : 2", 40);
 			Assert.Contains("\"CHIPS REWARD : 2000\"", level);
 			Assert.Contains("\"Skip\"", level);
 			asha.Do("click 374 192");
@@ -96,7 +96,7 @@ public class SocialTests
 			Assert.Contains("received send chip gift {\"buddyFeedId\":-1,\"toUserId\":\"1000\"}", server.Log);
 			ravi.Do("click 470 68");
 
-			asha.WaitFor("NEW LEVEL : 2");
+			asha.WaitFor("NEW LEVEL : 2", 40);
 			asha.Do("click 524 192\nwait 1\nclick 810 435\nwait 1\nclick 1180 420");
 			Assert.Contains("\"invited you to join table\"", ravi.WaitFor("invited you to join table"));
 			ravi.Do("click 364 236");

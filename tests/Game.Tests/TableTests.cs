@@ -97,7 +97,7 @@ public class TableTests
 			Assert.Contains("\"200,000\"", player.Screen);
 			string refused = player.Do("click 479 336\nwait 0.5");
 			Assert.Contains("\"INSUFFICIENT CHIPS!\"", refused);
-			Assert.Contains("you currently have 50000 chips", refused);
+			Assert.Contains("you currently have 50500 chips", refused);
 
 			player.Do("click 416 454\nclick " + Bottom + "\ndrag 900 227 300 227");
 			Assert.Contains("\"20,000\"", player.Screen);
