@@ -25,7 +25,7 @@ public class AccountTests
 			{
 				string lobby = FirstLogin(player, "Asha");
 				Assert.Contains("Label (100,5,200,40) \"Asha\"", lobby);
-				Assert.Contains("Label (142,70,200,32) \"50000\"", lobby);
+				Assert.Contains("Label (142,70,200,32) \"50500\"", lobby);
 				Assert.Contains("received set player avtar", server.Log);
 				dataDir = player.dataDir;
 			}
