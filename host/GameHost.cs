@@ -11,7 +11,7 @@ using UnityEngine;
 public static class GameHost
 {
 	public const float FrameSeconds = 1f / 30;
-	static int soundsShown, urlsShown, postsShown, adsShown, vibrationsShown;
+	static int soundsShown, postsShown, adsShown, vibrationsShown;
 
 	/// <summary>Registers what the project's scenes and Resources hold, and loads the first scene.</summary>
 	public static void Start()
@@ -157,7 +157,7 @@ public static class GameHost
 		PlayerLoop.Quit();
 	}
 
-	/// <summary>The controls of the last frame, then what was played, vibrated, opened or posted since the last print.</summary>
+	/// <summary>The controls of the last frame, then what was played, vibrated or posted since the last print.</summary>
 	public static string Screen()
 	{
 		StringBuilder s = new StringBuilder();
@@ -166,7 +166,6 @@ public static class GameHost
 			s.AppendLine("Renderer " + Path(r.transform) + " [" + r.material.mainTexture?.name + "]"
 				+ (r.material.textureOffsets.ContainsKey("_MainTex") ? " offset " + r.material.textureOffsets["_MainTex"] + " scale " + r.material.textureScales["_MainTex"] : ""));
 		Append(s, "sound", AudioSource.played, ref soundsShown);
-		Append(s, "url", Application.openedURLs, ref urlsShown);
 		Append(s, "facebook", FB.posted, ref postsShown);
 		Append(s, "ads", AdmofiAndroid.calls, ref adsShown);
 		for (; vibrationsShown < Handheld.vibrations; vibrationsShown++) s.AppendLine("vibrate");

@@ -34,7 +34,6 @@ namespace UnityEngine
 		public static bool isEditor { get { return false; } }
 		public static bool runInBackground { get; set; }
 		public static bool quitRequested { get; private set; }
-		public static readonly List<string> openedURLs = new List<string>();
 
 		public static string persistentDataPath
 		{
@@ -56,7 +55,6 @@ namespace UnityEngine
 		}
 
 		public static void Quit() { quitRequested = true; }
-		public static void OpenURL(string url) { openedURLs.Add(url); }
 	}
 
 	/// <summary>Key-value store kept in a file in <see cref="Application.persistentDataPath"/>.</summary>
@@ -85,9 +83,6 @@ namespace UnityEngine
 				WriteIndented = true, Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping
 			}));
 		}
-
-		/// <summary>Forgets what was read, so the next call reads the file again (a new start of the game).</summary>
-		public static void Reload() { values = null; }
 
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static string GetString(string key) { string v; return Values.TryGetValue(key, out v) ? v : ""; }
@@ -160,9 +155,8 @@ namespace UnityEngine
 		public AudioClip clip { get; set; }
 		public bool loop { get; set; }
 		public float volume { get; set; } = 1f;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; played.Add(clip == null ? "(none)" : clip.name); }
-		public void Stop() { isPlaying = false; }
+		public void Play() { played.Add(clip == null ? "(none)" : clip.name); }
+		public void Stop() { }
 	}
 
 	/// <summary>Assets under Resources/: a prefab the host registered, else a blank placeholder of the kind
