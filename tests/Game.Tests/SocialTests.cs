@@ -2,6 +2,16 @@ using Xunit;
 
 public class SocialTests
 {
+	/// <summary>Asha asks Ravi, sitting at her table, to be her buddy and he accepts.</summary>
+	static void MakeBuddies(Player asha, Player ravi)
+	{
+		asha.Do("click 720 220\nclick 518 221");
+		ravi.WaitFor("wants to add you as a buddy");
+		ravi.Do("click 524 236");
+		asha.WaitFor("is now your buddy");
+		asha.Do("click 479 236");
+	}
+
 	[Fact]
 	public void AProfileAtTheTableSendsABuddyRequestThatTheOtherAccepts()
 	{
@@ -28,11 +38,8 @@ public class SocialTests
 		using (Player asha = Players.Seated(server, "Asha", TableTests.Bottom, true))
 		using (Player ravi = Players.Seated(server, "Ravi", TableTests.TopRight, true))
 		{
+			MakeBuddies(asha, ravi);
 			asha.Do("click 720 220\nclick 518 221");
-			ravi.WaitFor("wants to add you as a buddy");
-			ravi.Do("click 524 236");
-			asha.WaitFor("is now your buddy");
-			asha.Do("click 479 236\nclick 720 220\nclick 518 221");
 			Assert.Contains("\"GIFT SHOP\"", asha.Do("click 515 157"));
 			asha.Do("click 480 452");
 			Assert.Contains("received send gift {\"userId\":\"1001\",\"giftId\":0}", server.Log);
@@ -56,11 +63,7 @@ public class SocialTests
 		using (Player asha = Players.Seated(server, "Asha", TableTests.Bottom, true))
 		using (Player ravi = Players.Seated(server, "Ravi", TableTests.TopRight, true))
 		{
-			asha.Do("click 720 220\nclick 518 221");
-			ravi.WaitFor("wants to add you as a buddy");
-			ravi.Do("click 524 236");
-			asha.WaitFor("is now your buddy");
-			asha.Do("click 479 236");
+			MakeBuddies(asha, ravi);
 			ravi.Do("click 40 40\nclick 480 529\nwait 1\nclick 900 300");
 
 			string level = asha.WaitFor("NEW LEVEL : 2", 40);
@@ -85,11 +88,7 @@ public class SocialTests
 		using (Player asha = Players.Seated(server, "Asha", TableTests.Bottom, true))
 		using (Player ravi = Players.Seated(server, "Ravi", TableTests.TopRight, true))
 		{
-			asha.Do("click 720 220\nclick 518 221");
-			ravi.WaitFor("wants to add you as a buddy");
-			ravi.Do("click 524 236");
-			asha.WaitFor("is now your buddy");
-			asha.Do("click 479 236");
+			MakeBuddies(asha, ravi);
 			ravi.Do("click 40 40\nclick 480 529\nwait 1\nclick 900 300");
 			string board = ravi.Do("click 786 42\nwait 1\nclick 685 375\nwait 1\nclick 1180 459\nwait 1");
 			Assert.Contains("\"Send Chips\" [TeenPatti/TableList/JoinTable] (disabled)", board);
