@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 public class SocialTests
@@ -11,6 +12,9 @@ public class SocialTests
 		asha.WaitFor("is now your buddy");
 		asha.Do("click 479 236");
 	}
+
+	/// <summary>The chips in hand the lobby shows.</summary>
+	static long Chips(string lobby) { return long.Parse(Regex.Match(lobby, @"Label \(142,70,200,32\) ""(\d+)""").Groups[1].Value); }
 
 	[Fact]
 	public void AProfileAtTheTableSendsABuddyRequestThatTheOtherAccepts()
@@ -57,7 +61,7 @@ public class SocialTests
 	}
 
 	[Fact]
-	public void ABuddysTableIsJoinedFromOnlineFriendsAndTheFirstWinUnlocksALevelToShare()
+	public void ABuddysTableIsJoinedFromOnlineFriendsAndTheFirstWinUnlocksAnAchievementAndALevelToShare()
 	{
 		using (ServerProcess server = new ServerProcess())
 		using (Player asha = Players.Seated(server, "Asha", TableTests.Bottom, true))
@@ -67,6 +71,7 @@ public class SocialTests
 			ravi.Do("click 40 40\nclick 480 529\nwait 1\nclick 900 300");
 
 			string level = asha.WaitFor("NEW LEVEL : 2", 40);
+			Assert.Contains("[TeenPatti/AchievementUnlocked/First hand won]", level);
 			Assert.Contains("\"CHIPS REWARD : 2000\"", level);
 			Assert.Contains("\"Skip\"", level);
 			asha.Do("click 374 192");
@@ -78,11 +83,16 @@ public class SocialTests
 			ravi.Do("click 1250 388");
 			ravi.WaitFor("\"Asha\"");
 			Assert.Contains("received join table {\"casinoNo\":0,\"isSitNgo\":false,\"speed\":\"normal\",\"tableId\":1", server.Log);
+
+			string achievements = asha.Do("click 40 40\nclick 480 529\nwait 1\nclick 900 300\nclick 52 32\nwait 1\nclick 89 544\nwait 1");
+			Assert.Contains("\"FIRST HAND WON\"", achievements);
+			Assert.Contains("Achievement_Icons/3 wins in a row]\nTexture (620.7143,200,64,64) [TeenPatti/AchievementSwipe/Lock]", achievements);
+			Assert.DoesNotContain("Achievement_Icons/First hand won]\nTexture (395,200,64,64) [TeenPatti/AchievementSwipe/Lock]", achievements);
 		}
 	}
 
 	[Fact]
-	public void ChipsGoToABuddyFromTheLeaderboardAndAnInvitedBuddyTakesTheSeat()
+	public void ChipsSentFromTheLeaderboardAreAcceptedFromTheMailListAndAnInvitedBuddyTakesTheSeat()
 	{
 		using (ServerProcess server = new ServerProcess())
 		using (Player asha = Players.Seated(server, "Asha", TableTests.Bottom, true))
@@ -102,6 +112,15 @@ public class SocialTests
 			ravi.WaitFor("\"Asha\"");
 			Assert.Contains("received take seat {\"seatNo\":2,\"noOfChips\":2000}", server.Log);
 			Assert.Contains("\"Ravi\"", asha.WaitFor("\"Ravi\""));
+
+			long chips = Chips(asha.Do("click 40 40\nclick 480 529\nwait 1\nclick 900 300"));
+			Assert.Contains("\" sents you 1000 Chip gifts\"", asha.Do("click 927 602\nwait 1"));
+			Assert.Contains("\"Accepted\" [TeenPatti/TableList/JoinTable] (disabled)", asha.Do("click 1180 420\nwait 1"));
+			string feeds = asha.Do("click 685 375\nwait 1");
+			Assert.Contains("Label (613,481,520,32) \"Ravi sent chip gift to Asha\"", feeds);
+			Assert.DoesNotContain("sent chip gift", asha.Do("click 1180 484\nwait 1"));
+			Assert.Contains("\"Asha has unlocked Beginner Level 2\"", asha.Screen);
+			Assert.Equal(chips + 1000, Chips(asha.Do("click 470 68")));
 		}
 	}
 }
