@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -36,7 +37,7 @@ public class SocialTests
 	}
 
 	[Fact]
-	public void AGiftFromTheShopReachesItsReceiverAndTheLeaderboardListsThePlayers()
+	public void GiftsFromTheShopReachOnePlayerThenTheWholeTableAndTheLeaderboardListsThePlayers()
 	{
 		using (ServerProcess server = new ServerProcess())
 		using (Player asha = Players.Seated(server, "Asha", TableTests.Bottom, true))
@@ -48,6 +49,9 @@ public class SocialTests
 			asha.Do("click 480 452");
 			Assert.Contains("received send gift {\"userId\":\"1001\",\"giftId\":0}", server.Log);
 			Assert.Contains("sent Hotel keys to", ravi.WaitFor("sent Hotel keys to"));
+			asha.Do("click 720 220\nclick 518 221\nclick 515 157\nclick 480 525");
+			Assert.Contains("received send gift {\"userId\":\"all\",\"giftId\":0}", server.Log);
+			Assert.Equal(2, ravi.Do("wait 1").Split('\n').Count(l => l.StartsWith("Label") && l.EndsWith("[TeenPatti/GiftShop/Gift_Icons/Hotel keys]")));
 
 			using (Player meena = Players.InLobby(server, "Meena"))
 			{
