@@ -144,7 +144,7 @@ public static class GameHost
 				Quit();
 				return false;
 			default:
-				Console.WriteLine("actions: click X Y, drag X1 Y1 X2 Y2, type TEXT, key Escape, wait SECONDS, screen, slot THEME, animate, quit");
+				Console.WriteLine("actions: click X Y, drag X1 Y1 X2 Y2, type TEXT, key Escape, key Tab, wait SECONDS, screen, slot THEME, animate, quit");
 				return true;
 		}
 		RunFrames(0.5f);

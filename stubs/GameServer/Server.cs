@@ -425,8 +425,8 @@ public static partial class Server
 	}
 
 	/// <summary>Lines typed on the server's console: "timeout NAME" answers that player's session with session timed
-	/// out, "invalid NAME" forgets it so its next message gets invalid session, "shutdown" tells every player and
-	/// stops the server.</summary>
+	/// out, "invalid NAME" forgets it so its next message gets invalid session, "bonus NAME SECONDS" makes that
+	/// player's four-hourly bonus due in SECONDS, "shutdown" tells every player and stops the server.</summary>
 	public static void Console()
 	{
 		string line;
@@ -434,6 +434,8 @@ public static partial class Server
 			lock (state)
 			{
 				string[] words = line.Trim().Split(new[] { ' ' }, 2);
+				string[] bonus = words[0] == "bonus" && words.Length > 1 ? words[1].Split(' ') : null;
+				if (bonus != null) words[1] = bonus[0];
 				Session session = words.Length > 1 ? sessions.Values.FirstOrDefault(s => s.user.name == words[1]) : null;
 				if (words[0] == "shutdown")
 				{
@@ -447,6 +449,11 @@ public static partial class Server
 					Environment.Exit(0);
 				}
 				else if (session == null) Log("no session of a player named " + (words.Length > 1 ? words[1] : "(none)"));
+				else if (bonus != null)
+				{
+					session.user.bonusDueAt = DateTime.Now.AddSeconds(double.Parse(bonus[bonus.Length - 1], System.Globalization.CultureInfo.InvariantCulture));
+					Log("bonus of " + words[1] + " due at " + session.user.bonusDueAt.ToString("T"));
+				}
 				else
 				{
 					if (words[0] == "timeout") session.Send("session timed out", null);

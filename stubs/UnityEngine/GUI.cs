@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-	public enum KeyCode { None = 0, Escape = 27 }
+	public enum KeyCode { None = 0, Tab = 9, Escape = 27 }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch
@@ -176,6 +176,11 @@ namespace UnityEngine
 				Run(painters, Phase.MouseUp);
 				hot = null;
 			}
+			if (Input.GetKeyDown(KeyCode.Tab))
+			{
+				List<Control> fields = drawn.Where(c => c.enabled && (c.kind.EndsWith("Field") || c.kind == "TextArea")).ToList();
+				focused = fields.Count == 0 ? null : fields[(fields.FindIndex(c => Is(c, focused)) + 1) % fields.Count];
+			}
 			if (Input.inputString.Length > 0) Run(painters, Phase.Keys);
 			lastMouse = mouse;
 			Run(painters, Phase.Repaint);
@@ -230,7 +235,7 @@ namespace UnityEngine
 			};
 			if (nextName != null) named[nextName] = c;
 			nextName = null;
-			if (pass == Phase.Repaint && c.rect.width > 0 && c.rect.height > 0) recording.Add(c);
+			if (pass == Phase.Repaint && (c.rect.width > 0 && c.rect.height > 0 || !string.IsNullOrEmpty(text) || kind.EndsWith("Field"))) recording.Add(c);
 			return c;
 		}
 
