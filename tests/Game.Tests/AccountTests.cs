@@ -49,7 +49,7 @@ public class AccountTests
 		}
 	}
 
-	static void Register(Player player, ServerProcess server, string email, string password, string confirm)
+	internal static void Register(Player player, ServerProcess server, string email, string password, string confirm)
 	{
 		player.Do("wait 4\n" + TeenPattiLogin + "\nclick 440 450\nclick 450 320\ntype " + email
 			+ "\nclick 450 390\ntype " + password + "\nclick 450 460\ntype " + confirm + "\nclick 470 560");

@@ -50,6 +50,9 @@ sealed class Player : IDisposable
 	readonly Process process;
 	public readonly string dataDir;
 	public string Screen { get; private set; }
+	/// <summary>Every screen printed so far, with the sounds and vibrations listed under each.</summary>
+	public string Printed { get { return printed.ToString(); } }
+	readonly System.Text.StringBuilder printed = new System.Text.StringBuilder();
 
 	public Player(string server, string dataDir = null, IDictionary<string, string> settings = null)
 	{
@@ -69,7 +72,9 @@ sealed class Player : IDisposable
 		List<string> lines = new List<string>();
 		string line;
 		while ((line = process.StandardOutput.ReadLine()) != null && line.Length > 0) lines.Add(line);
-		return string.Join("\n", lines);
+		string screen = string.Join("\n", lines);
+		printed.Append(screen).Append("\n\n");
+		return screen;
 	}
 
 	/// <summary>Carries out the actions, one a line, and gives the screen printed after the last.</summary>

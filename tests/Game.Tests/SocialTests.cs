@@ -127,4 +127,32 @@ public class SocialTests
 			Assert.Equal(chips + 1000, Chips(asha.Do("click 470 68")));
 		}
 	}
+
+	[Fact]
+	public void APrivateTableIsSavedWithItsBigBlindAndSpeedJoinedAndABuddyInvitedToIt()
+	{
+		using (ServerProcess server = new ServerProcess())
+		using (Player asha = Players.Seated(server, "Asha", TableTests.Bottom, true))
+		using (Player ravi = Players.Seated(server, "Ravi", TableTests.TopRight, true))
+		{
+			MakeBuddies(asha, ravi);
+			ravi.Do("click 40 40\nclick 480 529\nwait 1\nclick 900 300");
+			asha.WaitFor("NEW LEVEL : 2", 40);
+			asha.Do("click 524 192\nclick 40 40\nclick 480 529\nwait 1\nclick 900 300");
+
+			Assert.Contains("\"Boot Amount: 100\"", asha.Do("click 810 350\nwait 1"));
+			Assert.Contains("\"Boot Amount: 500\"", asha.Do("drag 362 422 385 422"));
+			asha.Do("click 522 302\nclick 242 572\nwait 1");
+			Assert.Contains("received change private table config {\"bigBlind\":500,\"speed\":\"fast\"}", server.Log);
+			Assert.Contains("\"Private Table\"", asha.Do("click 602 572\nwait 2"));
+			asha.Do("click " + TableTests.Bottom + "\nwait 1\nclick 479 336");
+			Assert.Contains("received take seat {\"seatNo\":3,\"noOfChips\":10000}", server.Log);
+
+			asha.Do("click 810 435\nwait 1\nclick 1180 420");
+			ravi.WaitFor("invited you to join table");
+			ravi.Do("click 364 236");
+			Assert.Contains("\"Private Table\"", ravi.WaitFor("\"Asha\""));
+			Assert.Contains("\"Ravi\"", asha.WaitFor("\"Ravi\""));
+		}
+	}
 }
