@@ -349,6 +349,7 @@ public class Poller
 				brivetoMainMenu.writeGuestObject ();
 				if (command.Equals ("shutdown")) {
 					loggedOff (true, string.Empty, 0);
+					brivetoMainMenu.currentGUIMethod = new BRIVETO_MainMenu.GUIMethod (brivetoMainMenu.notificationPopUp);
 					brivetoMainMenu.previousMethod = new BRIVETO_MainMenu.GUIMethod (brivetoMainMenu.Login);
 					brivetoMainMenu.notificationMessage = "Server is shutting down \n Will restart in few minutes";
 				} else

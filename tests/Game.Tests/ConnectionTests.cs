@@ -57,7 +57,7 @@ public class ConnectionTests
 	}
 
 	[Fact]
-	public void AServerShutdownLogsThePlayerOffSoTheNextStartShowsTheLoginScreen()
+	public void AServerShutdownShowsItsMessageThenTheLoginScreenAlsoAtTheNextStart()
 	{
 		using (ServerProcess server = new ServerProcess())
 		{
@@ -65,7 +65,8 @@ public class ConnectionTests
 			using (Player player = Players.InLobby(server, "Asha"))
 			{
 				server.Type("shutdown");
-				Assert.Contains("\"CONNECTION ERROR\"", player.WaitFor("CONNECTION ERROR"));
+				Assert.Contains("\"Server is shutting down \\n Will restart in few minutes\"", player.WaitFor("Server is shutting down"));
+				Assert.Contains("\"PLEASE LOGIN\"", player.Do("click 480 454"));
 				dataDir = player.dataDir;
 			}
 			Assert.Contains("\"isLoggedIn\\\":false", System.IO.File.ReadAllText(System.IO.Path.Combine(dataDir, "PlayerPrefs.json")));
