@@ -138,6 +138,9 @@ static class Players
 		return player;
 	}
 
+	/// <summary>The chips in hand the lobby shows.</summary>
+	public static long Chips(string lobby) { return long.Parse(Regex.Match(lobby, @"Label \(142,70,200,32\) ""(\d+)""").Groups[1].Value); }
+
 	public static string NewDataDir()
 	{
 		string dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Text.RegularExpressions;
 using Xunit;
 
 public class SocialTests
@@ -14,8 +13,8 @@ public class SocialTests
 		asha.Do("click 479 236");
 	}
 
-	/// <summary>The chips in hand the lobby shows.</summary>
-	static long Chips(string lobby) { return long.Parse(Regex.Match(lobby, @"Label \(142,70,200,32\) ""(\d+)""").Groups[1].Value); }
+	/// <summary>The pause menu's Back To Lobby, then a click past the toast it leaves.</summary>
+	const string BackToLobby = "click 40 40\nclick 480 529\nwait 1\nclick 900 300";
 
 	[Fact]
 	public void AProfileAtTheTableSendsABuddyRequestThatTheOtherAccepts()
@@ -72,7 +71,7 @@ public class SocialTests
 		using (Player ravi = Players.Seated(server, "Ravi", TableTests.TopRight, true))
 		{
 			MakeBuddies(asha, ravi);
-			ravi.Do("click 40 40\nclick 480 529\nwait 1\nclick 900 300");
+			ravi.Do(BackToLobby);
 
 			string level = asha.WaitFor("NEW LEVEL : 2", 40);
 			Assert.Contains("[TeenPatti/AchievementUnlocked/First hand won]", level);
@@ -88,7 +87,7 @@ public class SocialTests
 			ravi.WaitFor("\"Asha\"");
 			Assert.Contains("received join table {\"casinoNo\":0,\"isSitNgo\":false,\"speed\":\"normal\",\"tableId\":1", server.Log);
 
-			string achievements = asha.Do("click 40 40\nclick 480 529\nwait 1\nclick 900 300\nclick 52 32\nwait 1\nclick 89 544\nwait 1");
+			string achievements = asha.Do(BackToLobby + "\nclick 52 32\nwait 1\nclick 89 544\nwait 1");
 			Assert.Contains("\"FIRST HAND WON\"", achievements);
 			Assert.Contains("Achievement_Icons/3 wins in a row]\nTexture (620.7143,200,64,64) [TeenPatti/AchievementSwipe/Lock]", achievements);
 			Assert.DoesNotContain("Achievement_Icons/First hand won]\nTexture (395,200,64,64) [TeenPatti/AchievementSwipe/Lock]", achievements);
@@ -103,7 +102,7 @@ public class SocialTests
 		using (Player ravi = Players.Seated(server, "Ravi", TableTests.TopRight, true))
 		{
 			MakeBuddies(asha, ravi);
-			ravi.Do("click 40 40\nclick 480 529\nwait 1\nclick 900 300");
+			ravi.Do(BackToLobby);
 			string board = ravi.Do("click 786 42\nwait 1\nclick 685 375\nwait 1\nclick 1180 459\nwait 1");
 			Assert.Contains("\"Send Chips\" [TeenPatti/TableList/JoinTable] (disabled)", board);
 			Assert.Contains("received send chip gift {\"buddyFeedId\":-1,\"toUserId\":\"1000\"}", server.Log);
@@ -117,14 +116,14 @@ public class SocialTests
 			Assert.Contains("received take seat {\"seatNo\":2,\"noOfChips\":2000}", server.Log);
 			Assert.Contains("\"Ravi\"", asha.WaitFor("\"Ravi\""));
 
-			long chips = Chips(asha.Do("click 40 40\nclick 480 529\nwait 1\nclick 900 300"));
+			long chips = Players.Chips(asha.Do(BackToLobby));
 			Assert.Contains("\" sents you 1000 Chip gifts\"", asha.Do("click 927 602\nwait 1"));
 			Assert.Contains("\"Accepted\" [TeenPatti/TableList/JoinTable] (disabled)", asha.Do("click 1180 420\nwait 1"));
 			string feeds = asha.Do("click 685 375\nwait 1");
 			Assert.Contains("Label (613,481,520,32) \"Ravi sent chip gift to Asha\"", feeds);
 			Assert.DoesNotContain("sent chip gift", asha.Do("click 1180 484\nwait 1"));
 			Assert.Contains("\"Asha has unlocked Beginner Level 2\"", asha.Screen);
-			Assert.Equal(chips + 1000, Chips(asha.Do("click 470 68")));
+			Assert.Equal(chips + 1000, Players.Chips(asha.Do("click 470 68")));
 		}
 	}
 
@@ -136,9 +135,9 @@ public class SocialTests
 		using (Player ravi = Players.Seated(server, "Ravi", TableTests.TopRight, true))
 		{
 			MakeBuddies(asha, ravi);
-			ravi.Do("click 40 40\nclick 480 529\nwait 1\nclick 900 300");
+			ravi.Do(BackToLobby);
 			asha.WaitFor("NEW LEVEL : 2", 40);
-			asha.Do("click 524 192\nclick 40 40\nclick 480 529\nwait 1\nclick 900 300");
+			asha.Do("click 524 192\n" + BackToLobby);
 
 			Assert.Contains("\"Boot Amount: 100\"", asha.Do("click 810 350\nwait 1"));
 			Assert.Contains("\"Boot Amount: 500\"", asha.Do("drag 362 422 385 422"));

@@ -1,11 +1,8 @@
 using System;
-using System.Text.RegularExpressions;
 using Xunit;
 
 public class StoreTests
 {
-	static long Chips(string lobby) { return long.Parse(Regex.Match(lobby, @"Label \(142,70,200,32\) ""(\d+)""").Groups[1].Value); }
-
 	/// <summary>The game runs in this test's own process, as host/'s program runs it, so that only this test's
 	/// call can make the billing stand-in answer paid.</summary>
 	static string Do(string actions)
@@ -23,19 +20,19 @@ public class StoreTests
 			Environment.SetEnvironmentVariable("GAME_DATA_DIR", Players.NewDataDir());
 			GameHost.Start();
 			Do("wait 4\nclick 470 330\nwait 2\nclick 470 67\nclick 470 460\ntype Asha\nclick 470 580\nwait 2");
-			long chips = Chips(GameHost.Screen());
+			long chips = Players.Chips(GameHost.Screen());
 
 			string store = Do("click 857 42\nwait 1");
 			Assert.Contains("\"BUY\" [TeenPatti/ChipPackages/Buy_normal]", store);
 			Assert.Contains("\"250,000\"", store);
 			Do("click 1280 415\nwait 1");
 			Assert.DoesNotContain("received new purchase", server.Log);
-			Assert.Equal(chips, Chips(Do("click 470 68")));
+			Assert.Equal(chips, Players.Chips(Do("click 470 68")));
 
 			GoogleIAB.answerPaidForTest();
 			Do("click 857 42\nwait 1\nclick 1280 415\nwait 1");
 			Assert.Contains("received new purchase {\"itemId\":\"brivora_pokerchips250k\",\"purchaseLocation\":\"android\"", server.Log);
-			Assert.Equal(chips + 250000, Chips(Do("click 470 68")));
+			Assert.Equal(chips + 250000, Players.Chips(Do("click 470 68")));
 			Assert.False(UnityEngine.PlayerPrefs.HasKey(BRIVETO_MainMenu.purchaseKey));
 			GameHost.Act("quit");
 		}
@@ -55,11 +52,11 @@ public class StoreTests
 			server.Type("bonus Asha 0");
 			using (Player again = new Player(server.address, dataDir))
 			{
-				long chips = Chips(again.WaitFor("\"Claim\""));
+				long chips = Players.Chips(again.WaitFor("\"Claim\""));
 				Assert.Contains("Button (109,566,64,64) [TeenPatti/Lobby/TimerBase]", again.Screen);
 				string claimed = again.Do("click 140 598");
 				Assert.Contains("\"+1000\"", claimed);
-				Assert.Equal(chips + 1000, Chips(claimed));
+				Assert.Equal(chips + 1000, Players.Chips(claimed));
 				Assert.Contains("\"03:59:5", claimed);
 			}
 			server.Type("bonus Asha 0");
