@@ -10,7 +10,7 @@ for project in host/Host.csproj stubs/GameServer/GameServer.csproj; do
 	dotnet build "$project" -nologo -v q > /tmp/game-build.log 2>&1 || { cat /tmp/game-build.log; exit 1; }
 done
 if ! (exec 3<> "/dev/tcp/${server%:*}/${server##*:}") 2> /dev/null; then
-	nohup dotnet stubs/GameServer/bin/Debug/net10.0/GameServer.dll < /dev/null > /dev/null &
+	nohup dotnet stubs/GameServer/bin/Debug/net10.0/GameServer.dll < /dev/null 2>&1 | cat >&2 &
 	for _ in $(seq 50); do (exec 3<> "/dev/tcp/${server%:*}/${server##*:}") 2> /dev/null && break; sleep 0.1; done
 fi
 exec dotnet host/bin/Debug/net10.0/Host.dll
