@@ -397,7 +397,9 @@ public static partial class Server
 			};
 			if (prev != null) d["prevPlayer"] = PlayerJson(prev);
 			if (own != null && !own.blind && own.hand != null) d["curPlayerHand"] = own.hand;
-			if (sideShow != null) d["sideShow"] = sideShow;
+			if (sideShow != null)
+				d["sideShow"] = sideShow.Where(e => !e.Key.EndsWith("UserHand") || u.userId == (string)sideShow["fromUserId"] || u.userId == (string)sideShow["toUserId"])
+					.ToDictionary(e => e.Key, e => e.Value);
 			AddSideShow(d, table, u);
 			u.session?.Send("next turn", d);
 		}
@@ -425,21 +427,20 @@ public static partial class Server
 		NextTurn(table, from, null, sideShow);
 	}
 
-	/// <summary>The winner takes the pot and its cards are shown; at a show every hand still in is shown.</summary>
+	/// <summary>The winner takes the pot; at a show every hand still in is shown, else the winner alone gets its own.
+	/// game won carries the chips before the pot is paid: the client adds the pot to the winner itself.</summary>
 	static void Win(Table table, Seat winner, bool show)
 	{
 		long won = table.pot;
-		winner.chipsOnTable += won;
 		winner.user.handsWon++;
 		HandWon(winner.user);
 		winner.user.highestWin = Math.Max(winner.user.highestWin, won);
 		table.playing = false;
 		table.pot = 0;
-		List<Dictionary<string, object>> players = table.seats.Values.OrderBy(s => s.seatNo)
-			.Select(s => PlayerJson(s, s == winner || show && s.active && !s.folded)).ToList();
 		ToTable(table, "game won", u => new Dictionary<string, object>
 		{
-			{ "dealerSeatNo", table.dealerSeatNo }, { "totPotAmt", won }, { "communityCards", new string[0] }, { "players", players },
+			{ "dealerSeatNo", table.dealerSeatNo }, { "totPotAmt", won }, { "communityCards", new string[0] },
+			{ "players", table.seats.Values.OrderBy(s => s.seatNo).Select(s => PlayerJson(s, show ? s.active && !s.folded : s == winner && s.user == u)).ToList() },
 			{ "potAmts", new[] { won } },
 			{ "pots", new[] { new Dictionary<string, object> { { "potAmt", won }, { "winners", new[] { new Dictionary<string, object>
 				{
@@ -447,6 +448,7 @@ public static partial class Server
 					{ "winningCards", show ? winner.hand : new string[0] }
 				} } } } } }
 		});
+		winner.chipsOnTable += won;
 		table.nextHandAt = DateTime.Now.AddSeconds(5);
 	}
 

@@ -38,13 +38,14 @@ public class HandTests
 			Assert.Contains("\"600\" [TeenPatti/InGame/total_pot]", first.WaitFor("\"600\" [TeenPatti/InGame/total_pot]"));
 			Assert.Contains("is going for 2x", first.Screen);
 
-			first.Do(Pack);
-			second.WaitFor("has packed");
-			second.Do("wait 0.5");
-			string own = second.Screen.Split('\n').First(l => l.StartsWith("Label (385,526,80,30) "));
-			Assert.True(long.Parse(own.Split('"')[1]) > 2000, own);
+			first.Do(Pack + "\nwait 1");
+			Assert.Equal(0, Cards(first, "37.5,48.75)", false));
+			Assert.Contains("Label (385,526,80,30) \"2300\"", second.WaitFor("Label (385,526,80,30) \"2300\""));
+			Assert.Equal(3, Cards(second, "50,65)", false));
+			Assert.Contains("[TeenPatti/InGame/packed]", second.Screen);
 			Assert.Contains("received fold", server.Log);
 			Assert.Contains("\"200\" [TeenPatti/InGame/total_pot]", second.WaitFor("\"200\" [TeenPatti/InGame/total_pot]", 10));
+			Assert.DoesNotContain("\"2900\"", second.Printed);
 		}
 	}
 
@@ -86,6 +87,9 @@ public class HandTests
 			third.Do("click 524 236");
 			string result = second.WaitFor("won the side show");
 			Assert.Contains("won the side show", result);
+			Assert.Equal(0, Cards(second, "37.5,48.75)", false));
+			first.Do("wait 0.1");
+			Assert.Equal(3, Cards(first, "37.5,48.75)", false));
 			Assert.Contains("[TeenPatti/InGame/accepted]", result);
 			Assert.Contains("received reject side show", server.Log);
 			Assert.Contains("received accept side show", server.Log);
@@ -104,10 +108,12 @@ public class HandTests
 			for (int i = 0; i < 20 && Cards(second, "50,65)", false) < 3; i++) second.Do("wait 0.2");
 			Assert.Equal(3, Cards(second, "50,65)", false));
 			Assert.Equal(3, Cards(second, "37.5,48.75)", false));
-			second.Do("wait 1");
+			for (int i = 0; i < 20 && !second.Screen.Contains("\"2100\"") && !second.Screen.Contains("\"2200\""); i++) second.Do("wait 0.2");
 			bool firstWon = second.Screen.Contains("\"2100\"") && second.Screen.Contains("\"1900\"");
 			bool secondWon = second.Screen.Contains("\"2200\"") && second.Screen.Contains("\"1800\"");
 			Assert.True(firstWon ^ secondWon);
+			second.WaitFor("\"200\" [TeenPatti/InGame/total_pot]");
+			Assert.DoesNotContain(firstWon ? "\"2400\"" : "\"2500\"", second.Printed);
 			Assert.Contains("received show", server.Log);
 		}
 	}
