@@ -253,8 +253,7 @@ public partial class BRIVETO_MainMenu : MonoBehaviour {
 			GUI.Label (new Rect (posX, posY, whiteTabWidth, whiteTabHeight), formatAmount (buddyList[index].weeklyWinnings), commonButtonStyle);
 
 			// Disables Send Chips for users who have already received a gift, and for everyone
-			// while the exit popup is open. The setting carries over to the controls drawn after
-			// the loop.
+			// while the exit popup is open.
 			GUI.enabled =  !isExitGamePopUp && !chipGiftRecievedUserIds.Contains(buddyList[index].userId);
 			if (!isGlobal && !isMe && GUI.Button(new Rect(700 ,(height - redButtonNormal.height)/2, redButtonNormal.width, redButtonNormal.height),
 			                                     getString("Send Chips" ,preferedLanguage) , commonClickButtonStyle)) {
@@ -262,6 +261,7 @@ public partial class BRIVETO_MainMenu : MonoBehaviour {
 				Sound.playCloseButtonClicked();
 			}
 			GUI.EndGroup ();
+			GUI.enabled = !isExitGamePopUp;
 		}
 
 		if (isScroll) {

@@ -176,7 +176,7 @@ public static class Json
 public class User
 {
 	public string userId, name, email, password, facebookId;
-	public long chipsInHand = 50000, highestWin;
+	public long chipsInHand = 50000, highestWin, winnings;
 	public int levelNo = 1, xp, playerAvtarId = -2, dealerAvtarId, handsPlayed, handsWon;
 	public bool firstTimeLogin = true;
 	public DateTime bonusDueAt = DateTime.Now.AddHours(4), dailyBonusOn;
@@ -415,6 +415,7 @@ public static partial class Server
 			case "friend list":
 				user.facebookFriends = request.TryGetProperty("friends", out JsonElement friends) && friends.ValueKind == JsonValueKind.Array
 					? friends.EnumerateArray().Select(f => f.GetString()).ToList() : new List<string>();
+				Online(user);
 				return true;
 			case "save settings":
 				foreach (string key in user.settings.Keys.ToList())

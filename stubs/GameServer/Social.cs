@@ -30,14 +30,19 @@ public static partial class Server
 	const long ChipGiftAmount = 1000;
 	static long nextId = 1;
 
-	static IEnumerable<User> Buddies(User user) { return user.buddies.Select(id => users[id]); }
+	/// <summary>A player's friends: the buddies from buddy requests and the Facebook friends who have signed in here.</summary>
+	static IEnumerable<User> Buddies(User user)
+	{
+		return user.buddies.Select(id => users[id]).Union(users.Values.Where(u => u != user && u.facebookId != null
+			&& (user.facebookFriends.Contains(u.facebookId) || u.facebookFriends.Contains(user.facebookId))));
+	}
 
 	static Dictionary<string, object> BuddyJson(User u)
 	{
 		return new Dictionary<string, object>
 		{
 			{ "userId", u.userId }, { "name", u.name }, { "chipsInHand", u.chipsInHand }, { "profilePicture", null },
-			{ "playerAvtarId", u.playerAvtarId }, { "facebookId", u.facebookId }, { "weeklyWinnings", u.highestWin }
+			{ "playerAvtarId", u.playerAvtarId }, { "facebookId", u.facebookId }, { "weeklyWinnings", u.winnings }
 		};
 	}
 
@@ -161,7 +166,7 @@ public static partial class Server
 				session.Send("buddy feeds", new Dictionary<string, object>
 				{
 					{ "feeds", Buddies(user).Concat(new[] { user }).SelectMany(u => u.feeds).Where(f => !user.hiddenFeeds.Contains(f.feedId))
-						.OrderByDescending(f => f.feedId).Select(FeedJson).ToList() }
+						.OrderBy(f => f.feedId).Select(FeedJson).ToList() }
 				});
 				return true;
 			case "delete buddy feed":

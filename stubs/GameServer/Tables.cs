@@ -435,6 +435,7 @@ public static partial class Server
 		winner.user.handsWon++;
 		HandWon(winner.user);
 		winner.user.highestWin = Math.Max(winner.user.highestWin, won);
+		winner.user.winnings += won;
 		table.playing = false;
 		table.pot = 0;
 		ToTable(table, "game won", u => new Dictionary<string, object>

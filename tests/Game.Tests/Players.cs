@@ -105,11 +105,11 @@ sealed class Player : IDisposable
 static class Players
 {
 	/// <summary>A guest who has named itself and reached the lobby; with facebook, one signed in through the
-	/// Facebook stand-in as fb + name.</summary>
-	public static Player InLobby(ServerProcess server, string name, bool facebook = false)
+	/// Facebook stand-in as fb + name, with the Facebook friends given (FB_FRIENDS).</summary>
+	public static Player InLobby(ServerProcess server, string name, bool facebook = false, string friends = "")
 	{
 		Player player = new Player(server.address, null, facebook
-			? new Dictionary<string, string> { { "FB_USER_ID", "fb" + name }, { "FB_USER_NAME", name } } : null);
+			? new Dictionary<string, string> { { "FB_USER_ID", "fb" + name }, { "FB_USER_NAME", name }, { "FB_FRIENDS", friends } } : null);
 		player.Do("wait 4\nclick 470 " + (facebook ? "400" : "330"));
 		CloseDailyBonus(player);
 		player.WaitFor("Enter Player Name");

@@ -52,13 +52,17 @@ public class SocialTests
 			Assert.Contains("received send gift {\"userId\":\"all\",\"giftId\":0}", server.Log);
 			Assert.Equal(2, ravi.Do("wait 1").Split('\n').Count(l => l.StartsWith("Label") && l.EndsWith("[TeenPatti/GiftShop/Gift_Icons/Hotel keys]")));
 
-			using (Player meena = Players.InLobby(server, "Meena"))
+			using (Player meena = Players.InLobby(server, "Meena", true, "fbAsha:Asha"))
 			{
 				string board = meena.Do("click 786 42\nwait 1");
 				Assert.Contains("\"LEADERBOARD\"", board);
 				Assert.Contains("\"You\"", board);
 				Assert.Contains("\"Asha\"", board);
 				Assert.Contains("\"Ravi\"", board);
+				Assert.Contains("Button (598,343,125,90) \"Asha\"", meena.Do("click 470 68\nclick 427 602\nwait 1"));
+				string buddies = meena.Do("click 470 68\nclick 52 32\nwait 1\nclick 89 444\nwait 1");
+				Assert.Contains("Label (583,388,60,64) \"Asha\"", buddies);
+				Assert.DoesNotContain("\"Ravi\"", buddies);
 			}
 		}
 	}
@@ -87,7 +91,10 @@ public class SocialTests
 			ravi.WaitFor("\"Asha\"");
 			Assert.Contains("received join table {\"casinoNo\":0,\"isSitNgo\":false,\"speed\":\"normal\",\"tableId\":1", server.Log);
 
-			string achievements = asha.Do(BackToLobby + "\nclick 52 32\nwait 1\nclick 89 544\nwait 1");
+			asha.Do(BackToLobby + "\nclick 786 42\nwait 1\nclick 685 375\nwait 1\nclick 1180 530\nwait 1");
+			Assert.Contains("received send chip gift {\"buddyFeedId\":-1,\"toUserId\":\"1001\"}", server.Log);
+			Assert.DoesNotContain("\"LEADERBOARD\"", asha.Do("click 470 68"));
+			string achievements = asha.Do("click 52 32\nwait 1\nclick 89 544\nwait 1");
 			Assert.Contains("\"FIRST HAND WON\"", achievements);
 			Assert.Contains("Achievement_Icons/3 wins in a row]\nTexture (620.7143,200,64,64) [TeenPatti/AchievementSwipe/Lock]", achievements);
 			Assert.DoesNotContain("Achievement_Icons/First hand won]\nTexture (395,200,64,64) [TeenPatti/AchievementSwipe/Lock]", achievements);
@@ -120,8 +127,8 @@ public class SocialTests
 			Assert.Contains("\" sents you 1000 Chip gifts\"", asha.Do("click 927 602\nwait 1"));
 			Assert.Contains("\"Accepted\" [TeenPatti/TableList/JoinTable] (disabled)", asha.Do("click 1180 420\nwait 1"));
 			string feeds = asha.Do("click 685 375\nwait 1");
-			Assert.Contains("Label (613,481,520,32) \"Ravi sent chip gift to Asha\"", feeds);
-			Assert.DoesNotContain("sent chip gift", asha.Do("click 1180 484\nwait 1"));
+			Assert.Contains("Label (613,417,520,32) \"Ravi sent chip gift to Asha\"", feeds);
+			Assert.DoesNotContain("sent chip gift", asha.Do("click 1180 420\nwait 1"));
 			Assert.Contains("\"Asha has unlocked Beginner Level 2\"", asha.Screen);
 			Assert.Equal(chips + 1000, Players.Chips(asha.Do("click 470 68")));
 		}
@@ -152,6 +159,10 @@ public class SocialTests
 			ravi.Do("click 364 236");
 			Assert.Contains("\"Private Table\"", ravi.WaitFor("\"Asha\""));
 			Assert.Contains("\"Ravi\"", asha.WaitFor("\"Ravi\""));
+
+			ravi.WaitFor("\"1000\" [TeenPatti/InGame/total_pot]");
+			string board = ravi.Do(BackToLobby + "\nclick 786 42\nwait 1\nclick 685 375\nwait 1");
+			Assert.Contains("Label (728,495,60,60) \"Asha\"\nLabel (933,495,60,60) \"1200\"", board);
 		}
 	}
 }
