@@ -359,6 +359,7 @@ public partial class BRIVETO_MainMenu : MonoBehaviour {
         pokerSocialPopUpBG = null;
         leaderboardTitleInfoBG = null;
         titleText = null;
+        midaTixPopUpBG = null;
 
         //Common pop up
         whiteTabBtnNormal = null;

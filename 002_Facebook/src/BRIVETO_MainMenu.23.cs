@@ -883,8 +883,8 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
 
     public static void changeName(String name)
     {
-        // The name goes into the JSON as given, with no escaping.
-        String jsonReq = "{\"name\":\"" + name + "\"}";
+        // Backslashes and quotes in the name are escaped for the JSON string.
+        String jsonReq = "{\"name\":\"" + name.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"}";
         Poller.sendMesg("change name", jsonReq);
     }
 

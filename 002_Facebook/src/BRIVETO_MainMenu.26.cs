@@ -24,17 +24,20 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
 	private Texture2D midaTixPopUpBG;
 
 	/// <summary>
-	/// Loads the help screen's board and the textures drawHelpText draws, which the screen it is opened
-	/// from may not have loaded.
+	/// Loads the textures drawHelpText draws once each time the help screen opens, after unloading those
+	/// of the screen it is opened from, so that screen finds its own unloaded and loads them again.
 	/// </summary>
 	private void loadMidaTixImages()
 	{
+		if (midaTixPopUpBG != null)
+			return;
+		unloadAllImages();
 		midaTixPopUpBG = Resources.Load("TeenPatti/HelpText/midaTixPopUpBG") as Texture2D;
+		titleText = Resources.Load(ONLINE_FRIENDS_PATH + "RedStrip") as Texture2D;
 		whiteBoard = Resources.Load(ONLINE_FRIENDS_PATH + "OnlineFriends") as Texture2D;
 		heading = Resources.Load(SOCIAL_PATH + "TopBorder") as Texture2D;
 		rowBG = Resources.Load(SOCIAL_PATH + "NameBoard") as Texture2D;
 		leaderboardTitleInfoBG = Resources.Load("TeenPatti/HelpText/cards_rank") as Texture2D;
-		redButtonNormal = Resources.Load(TABLE_LIST_PATH + "JoinTable") as Texture2D;
 	}
 
 	#endregion HELP_TEXT

@@ -451,6 +451,7 @@ public class Poller
 							if (BRIVETO_MainMenu.guest != null) {
 								BRIVETO_MainMenu.loginDetail.brivetoEmailId = BRIVETO_MainMenu.guest.emailId;
 								BRIVETO_MainMenu.guest.userId = brivetoMainMenu.sessionDetail.userId;
+								BRIVETO_MainMenu.loginDetail.userId = brivetoMainMenu.sessionDetail.userId;
 							}
 						}
 						BRIVETO_MainMenu.guest = new Guest (BRIVETO_MainMenu.loginDetail.name, BRIVETO_MainMenu.guest.userId, BRIVETO_MainMenu.loginDetail.brivetoEmailId, BRIVETO_MainMenu.loginDetail.brivetoPswd, BRIVETO_MainMenu.guest.lastLoginType, true);
@@ -476,6 +477,7 @@ public class Poller
 					FlurryEvent.logEvent (FlurryEvent.LOGIN + BRIVETO_MainMenu.guest.lastLoginType);
 					BRIVETO_MainMenu.sendFacebookFriendList ();
 					brivetoMainMenu.updateDealerAvtarList ();
+					brivetoMainMenu.resendPurchase ();
 					//to rejoin last table on forced logged off
 					if (disconnectedUser != null && disconnectedUser.Equals (brivetoMainMenu.sessionDetail.userId)) {
 						TimeSpan diff = System.DateTime.Now - disconnectedTime;

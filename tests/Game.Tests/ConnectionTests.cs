@@ -20,8 +20,8 @@ public class ConnectionTests
 			using (ServerProcess again = new ServerProcess(address))
 			{
 				player.Do("click 480 454");
-				Assert.Contains("\"Enter Player Name\"", player.WaitFor("Enter Player Name", 15));
-				Assert.Contains("received login", again.Log);
+				Assert.Contains("\"Lv.1\"", player.WaitFor("\"Lv.1\"", 15));
+				Assert.Contains("received login {\"userId\":\"1000\"", again.Log);
 			}
 		}
 	}

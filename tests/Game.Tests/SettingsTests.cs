@@ -64,11 +64,16 @@ public class SettingsTests
 			asha.Do("click 470 460\ntype Asha\nclick 470 580");
 			asha.WaitFor("\"Lv.1\"");
 
-			asha.Do(Settings + "\nkey Tab\ntype Ashika\nclick 299 537\nwait 0.5");
-			Assert.Contains("received change name {\"name\":\"Ashika\"}", server.Log);
-			Assert.Contains("\"HELP TEXT\"", asha.Do("click 650 542"));
-			Assert.Contains("\"CREDITS\"", asha.Do("click 470 68\nclick 810 542"));
-			Assert.Contains("\"Ashika\"", asha.Do("click 470 68\n" + Close));
+			asha.Do(Settings + "\nkey Tab\ntype Om \"OK\"\nclick 299 537\nwait 0.5");
+			Assert.Contains("received change name {\"name\":\"Om \\\"OK\\\"\"}", server.Log);
+			string help = asha.Do("click 650 542");
+			Assert.Contains("\"HELP TEXT\"", help);
+			Assert.Contains("[TeenPatti/HelpText/cards_rank]", help);
+			string settings = asha.Do("click 470 68");
+			Assert.Contains("\"Logout\" [TeenPatti/Settings/LogOutButton]", settings);
+			Assert.Contains("\"GENERAL\" [TeenPatti/Settings/Settings_Header]", settings);
+			Assert.Contains("[TeenPatti/HelpText/credits]", asha.Do("click 810 542"));
+			Assert.Contains("\"Om \"OK\"\"", asha.Do("click 470 68\n" + Close));
 		}
 	}
 }

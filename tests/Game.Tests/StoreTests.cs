@@ -17,7 +17,8 @@ public class StoreTests
 		using (ServerProcess server = new ServerProcess())
 		{
 			Environment.SetEnvironmentVariable("GAME_SERVER", server.address);
-			Environment.SetEnvironmentVariable("GAME_DATA_DIR", Players.NewDataDir());
+			string dataDir = Players.NewDataDir();
+			Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
 			GameHost.Start();
 			Do("wait 4\nclick 470 330\nwait 2\nclick 470 67\nclick 470 460\ntype Asha\nclick 470 580\nwait 2");
 			long chips = Players.Chips(GameHost.Screen());
@@ -34,7 +35,21 @@ public class StoreTests
 			Assert.Contains("received new purchase {\"itemId\":\"brivora_pokerchips250k\",\"purchaseLocation\":\"android\"", server.Log);
 			Assert.Equal(chips + 250000, Players.Chips(Do("click 470 68")));
 			Assert.False(UnityEngine.PlayerPrefs.HasKey(BRIVETO_MainMenu.purchaseKey));
+
+			Do("click 857 42\nwait 1");
+			server.Dispose();
+			GoogleIAB.answerPaidForTest();
+			Do("click 1280 415\nwait 1");
+			Assert.True(UnityEngine.PlayerPrefs.HasKey(BRIVETO_MainMenu.purchaseKey));
 			GameHost.Act("quit");
+			using (ServerProcess again = new ServerProcess(server.address))
+			using (Player player = new Player(again.address, dataDir))
+			{
+				player.WaitFor("DAILY BONUS");
+				player.Do("wait 1");
+				Assert.Contains("received new purchase {\"itemId\":\"brivora_pokerchips250k\"", again.Log);
+				Assert.DoesNotContain("\"" + BRIVETO_MainMenu.purchaseKey + "\"", System.IO.File.ReadAllText(System.IO.Path.Combine(dataDir, "PlayerPrefs.json")));
+			}
 		}
 	}
 
