@@ -76,7 +76,7 @@ public class AccountTests
 
 			player.Do(TeenPattiLogin + "\nclick 450 320\ntype asha@mail.test\nclick 450 390\ntype secret1\nclick 470 540");
 			Assert.Contains("\"Asha\"", player.WaitFor("\"Lv.1\""));
-			Assert.Contains("received login {\"userId\":null,\"facebookId\":null,\"name\":null,\"publicKey\":\"123\",\"profilePicture\":null,\"brivetoEmailId\":\"asha@mail.test\",\"brivetoPswd\":\"secret1\"}", server.Log);
+			Assert.Contains("received login {\"userId\":\"1001\",\"facebookId\":null,\"name\":null,\"publicKey\":\"123\",\"profilePicture\":null,\"brivetoEmailId\":\"asha@mail.test\",\"brivetoPswd\":\"secret1\"}", server.Log);
 		}
 	}
 
