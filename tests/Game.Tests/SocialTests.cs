@@ -16,6 +16,9 @@ public class SocialTests
 	/// <summary>The pause menu's Back To Lobby, then a click past the toast it leaves.</summary>
 	const string BackToLobby = "click 40 40\nclick 480 529\nwait 1\nclick 900 300";
 
+	/// <summary>The lobby's leaderboard, on its FRIENDS tab.</summary>
+	const string FriendsLeaderboard = "click 786 42\nwait 1\nclick 685 375\nwait 1";
+
 	[Fact]
 	public void AProfileAtTheTableSendsABuddyRequestThatTheOtherAccepts()
 	{
@@ -91,7 +94,7 @@ public class SocialTests
 			ravi.WaitFor("\"Asha\"");
 			Assert.Contains("received join table {\"casinoNo\":0,\"isSitNgo\":false,\"speed\":\"normal\",\"tableId\":1", server.Log);
 
-			asha.Do(BackToLobby + "\nclick 786 42\nwait 1\nclick 685 375\nwait 1\nclick 1180 530\nwait 1");
+			asha.Do(BackToLobby + "\n" + FriendsLeaderboard + "\nclick 1180 530\nwait 1");
 			Assert.Contains("received send chip gift {\"buddyFeedId\":-1,\"toUserId\":\"1001\"}", server.Log);
 			Assert.DoesNotContain("\"LEADERBOARD\"", asha.Do("click 470 68"));
 			string achievements = asha.Do("click 52 32\nwait 1\nclick 89 544\nwait 1");
@@ -110,7 +113,7 @@ public class SocialTests
 		{
 			MakeBuddies(asha, ravi);
 			ravi.Do(BackToLobby);
-			string board = ravi.Do("click 786 42\nwait 1\nclick 685 375\nwait 1\nclick 1180 459\nwait 1");
+			string board = ravi.Do(FriendsLeaderboard + "\nclick 1180 459\nwait 1");
 			Assert.Contains("\"Send Chips\" [TeenPatti/TableList/JoinTable] (disabled)", board);
 			Assert.Contains("received send chip gift {\"buddyFeedId\":-1,\"toUserId\":\"1000\"}", server.Log);
 			ravi.Do("click 470 68");
@@ -161,7 +164,7 @@ public class SocialTests
 			Assert.Contains("\"Ravi\"", asha.WaitFor("\"Ravi\""));
 
 			ravi.WaitFor("\"1000\" [TeenPatti/InGame/total_pot]");
-			string board = ravi.Do(BackToLobby + "\nclick 786 42\nwait 1\nclick 685 375\nwait 1");
+			string board = ravi.Do(BackToLobby + "\n" + FriendsLeaderboard);
 			Assert.Contains("Label (728,495,60,60) \"Asha\"\nLabel (933,495,60,60) \"1200\"", board);
 		}
 	}
