@@ -45,11 +45,10 @@ public partial class BRIVETO_MainMenu : MonoBehaviour {
     
     /// <summary>
     /// Skips reloading while a message pop-up's board and pressed button are both still loaded.
-    /// Another pop-up that leaves a different texture in whiteBoard with whiteTabBtnActive set also
-    /// passes this check, so the old art is reused.
+    /// Another pop-up's art in these fields does not pass this check, so its set is replaced.
     /// </summary>
     private void loadCommonPopUp() {
-        if(whiteBoard != null && whiteTabBtnActive != null) return;
+        if(whiteBoard != null && whiteTabBtnActive != null && whiteTabBtnActive.name == "PopUp_Button_Clicked") return;
         unloadPopUpImages();
         whiteBoard = Resources.Load("TeenPatti/CommonPopUp/MessagePop-up") as Texture2D;
         transparentImage = Resources.Load("TeenPatti/CommonPopUp/transparentImage") as Texture2D;
