@@ -417,7 +417,7 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
 				Poller.lastRequestTime = DateTime.Now;
 				exceptionMessage = Poller.brivetoMainMenu.sessionDetail.name + " " + DateTime.Now.Hour + ":" + DateTime.Now.Minute;
 				Poller.loginFastAttempt++;
-				// The message body is built by hand. The name is not escaped, and the current hour
+				// The message body is built by hand. The name is escaped, and the current hour
 				// and minute are added to it.
 				exceptionMessage += 
 					Poller.sendMesg("login fast", "{\"userId\":\"" 
@@ -425,7 +425,7 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
 						+ "\",\"publicKey\":\"" 
 						+ publicKey
 						+ "\",\"name\":\"" 
-						+ Poller.brivetoMainMenu.sessionDetail.name + " " + DateTime.Now.Hour + ":" + DateTime.Now.Minute + "\"}"
+						+ (Poller.brivetoMainMenu.sessionDetail.name ?? string.Empty).Replace("\\", "\\\\").Replace("\"", "\\\"") + " " + DateTime.Now.Hour + ":" + DateTime.Now.Minute + "\"}"
 						);
 				// Checks again in 6 seconds. The chain ends when Poller.isLoginFast is false or
 				// the attempts run out.
