@@ -113,14 +113,15 @@ public partial class BRIVETO_MainMenu : MonoBehaviour {
 			commonButtonStyle.fontSize = 24;
 			commonButtonStyle.normal.textColor = Color.black;
 			
-			int fIndex = pageNumber*maxColumnPlayersCount;
+			int fIndex = 0;
+			int skipCount = pageNumber*maxColumnPlayersCount;
 			
 			List<Friend> fList = new List<Friend>(friendList.Values);
 			
 			// p counts only the cards actually drawn, so it advances at the bottom of the body and
 			// not in the header. Friends already registered are skipped through continue, and they
 			// use up an index without using up a slot on the page.
-			for(int p=0; p<maxColumnPlayersCount && fIndex<tFCount;) {
+			for(int p=0; p<maxColumnPlayersCount && fIndex<fList.Count;) {
 				
 				Friend testFriend = fList[fIndex];
 					
@@ -129,6 +130,12 @@ public partial class BRIVETO_MainMenu : MonoBehaviour {
 				fIndex++;
 				if(registeredFacebookIds.Contains(testFriend.id))
 					continue;
+				
+				// Invitable friends shown on earlier pages are passed over here.
+				if(skipCount > 0) {
+					skipCount--;
+					continue;
+				}
 				
 				int x = 65, y = 0;
 				
