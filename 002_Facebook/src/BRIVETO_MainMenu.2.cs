@@ -509,9 +509,8 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
 		playerChatInput = playerChatInput.Trim ();
 		if (playerChatInput != string.Empty) {
 			string json = "send mesg";
-			// The message is put into the JSON by plain concatenation with a newline at the end,
-			// so quotes or backslashes in the text are not escaped.
-			string arg = "{\"mesg\":\"" + playerChatInput + "\n\"}";
+			// The message is escaped before it is put into the JSON, with a newline at the end.
+			string arg = "{\"mesg\":\"" + playerChatInput.Replace ("\\", "\\\\").Replace ("\"", "\\\"") + "\\n\"}";
 			Poller.sendMesg (json, arg);
 			// The field is cleared through this. because the parameter hides it; the input is only
 			// cleared and the chat closed when something was actually sent.

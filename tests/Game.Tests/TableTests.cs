@@ -59,6 +59,8 @@ public class TableTests
 			Assert.Contains("\"I love Teen Patti Club.", ravi.WaitFor("I love Teen Patti Club."));
 			asha.Do("click 847 40\nclick 667 97\ntype hello there\nclick 620 97");
 			Assert.Contains("\"hello there", ravi.WaitFor("hello there"));
+			asha.Do("click 847 40\nclick 667 97\ntype say \"hi\" \\o/\nclick 620 97");
+			Assert.Contains("\"say \"hi\" \\o/", ravi.WaitFor("say \"hi\" \\o/"));
 		}
 	}
 
