@@ -85,7 +85,10 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
 		commonClickButtonStyle.active.background=redButtonActive;
 		
 		int buttonWidth=170;
-		GUI.Button(ScaleRect.scaledRect((BRIVETO_MainMenu.SCREEN_WIDTH-boardWidth)/2+110,440f,buttonWidth,(float)this.redButtonNormal.height),getString("Select",preferedLanguage),commonClickButtonStyle);
+		if(GUI.Button(ScaleRect.scaledRect((BRIVETO_MainMenu.SCREEN_WIDTH-boardWidth)/2+110,440f,buttonWidth,(float)this.redButtonNormal.height),getString("Select",preferedLanguage),commonClickButtonStyle))
+		{
+			pokerFaceSelected(selectedFace);
+		}
 		
 		buttonWidth=200;
 		// This button appears only for Facebook logins. It passes -1 instead of an avatar index.
