@@ -164,6 +164,10 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
             {
                 gameState.allottedSeats[toPlayer.seatNo].hand = sideShow.toUserHand;
             }
+            if (fromPlayer == null || toPlayer == null)
+            {
+                return;
+            }
 
             String winner = null;
             // The loser of an accepted side show is marked folded as "packed"; after that the
@@ -703,7 +707,7 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
         {
             // Every player's face is fetched one after another within a single coroutine, so later
             // faces wait for earlier downloads.
-            Dictionary<int, Player> tempDictionary = gameState.allottedSeats;
+            Dictionary<int, Player> tempDictionary = new Dictionary<int, Player>(gameState.allottedSeats);
             foreach (Player player in tempDictionary.Values)
             {
                 // An avatar id of -1 means the profile picture is used; the default image shows
