@@ -274,7 +274,7 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
 		if(GUI.Button(new Rect( (SCREEN_WIDTH + width) / 2 - (closePopUpNormal.width + 10) + 20, 10, closePopUpNormal.width + 20, 
 		               closePopUpNormal.height + 20), string.Empty, new GUIStyle()))
 		{
-			currentGUIMethod = new GUIMethod(accountRegistration);
+			currentGUIMethod = new GUIMethod(SettingScreen);
 			resetInputStrings();
 		}
 	}
