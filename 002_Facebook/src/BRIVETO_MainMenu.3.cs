@@ -71,6 +71,7 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
 		   // Returning straight after a tab switch stops drawing rows from the other list in the
 		   // same frame, where matchCount was taken from the old list and could index past the new
 		   // one.
+		   GUI.EndGroup();
 		   return;		
 		}
 		
@@ -93,6 +94,7 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
 				isChipGift = !isChipGift;
 				getBuddyFeeds();
 			}
+		   GUI.EndGroup();
 		   return;
 		}
 		commonClickButtonStyle.normal.background= redButtonNormal;
