@@ -386,6 +386,7 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
 			errorMessage=null;
 			errorPopUpImages=null;
 			Sound.playCommonButtonClicked();
+			GUI.EndGroup();
 			return;
 		}
 		
@@ -472,6 +473,7 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
 			Application.Quit();
 			errorPopUpImages=null;
 			Sound.playCommonButtonClicked();
+			GUI.EndGroup();
 			return;
 		}
 		
@@ -480,6 +482,7 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
 			isExitGamePopUp=false;
 			errorPopUpImages=null;
 			Sound.playCommonButtonClicked();
+			GUI.EndGroup();
 			return;
 		}
 		
