@@ -566,7 +566,7 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
             return;
         }
 
-        if (isWinner && player.hand.Length > 0)
+        if (isWinner && player.hand != null && player.hand.Length > 0)
         {
             GUI.DrawTexture(new Rect(initialPosition, cardYPosition, cardWidth, cardHeight), playingCards[player.hand[0]]);
             GUI.DrawTexture(new Rect(cardTwo, cardYPosition, cardWidth, cardHeight), playingCards[player.hand[1]]);

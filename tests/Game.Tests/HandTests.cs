@@ -40,6 +40,9 @@ public class HandTests
 
 			first.Do(Pack + "\nwait 1");
 			Assert.Equal(0, Cards(first, "37.5,48.75)", false));
+			// While the pot goes to the winner, whose hand the packer never got, the packer's table is still drawn whole.
+			for (int i = 0; i < 30 && !second.Do("wait 0.1").Contains("Label (385,526,80,30) \"2300\""); i++)
+				Assert.Contains("\"Pack\" [TeenPatti/InGame/active] (disabled)", first.Do("wait 0.1"));
 			Assert.Contains("Label (385,526,80,30) \"2300\"", second.WaitFor("Label (385,526,80,30) \"2300\""));
 			Assert.Equal(3, Cards(second, "50,65)", false));
 			Assert.Contains("[TeenPatti/InGame/packed]", second.Screen);
