@@ -373,6 +373,7 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
 				Sound.playCommonButtonClicked();
 				// The early return skips the header, which would otherwise read
 				// errorPopUpImages[4] after it was set to null.
+				GUI.EndGroup ();
 				return;
 			} else {
 				startX = (boardWidth - errorPopUpImages[2].width) / 2 - errorPopUpImages[2].width;
@@ -387,8 +388,9 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
 	        currentGUIMethod = previousMethod;
 			errorPopUpImages = null;
 			Sound.playCommonButtonClicked();
-			// Returns before GUI.EndGroup and the header, since the images array has just been set
+			// Ends the group and returns before the header, since the images array has just been set
 			// to null.
+			GUI.EndGroup ();
 			return;
 		}
 		
