@@ -46,7 +46,11 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
 
         int blackPatchHeight = blackPatch.height;
 
-        if (bigBlindTypes == null) return;
+        if (bigBlindTypes == null)
+        {
+            GUI.EndGroup();
+            return;
+        }
 
         // Scroll range is the height of the rows that do not fit in the visible seven. For
         // example, 10 blind types with a 50 px patch give 500 - 350 = 150 px of travel.
