@@ -14,8 +14,8 @@ public class StoreObject
     public bool isFree,isMale, isPurchased;
     
     /// <summary>
-    /// "price" is unboxed as double, so a whole-number price sent as a JSON integer would arrive
-    /// boxed as long and fail the cast.
+    /// "price" is converted to double, so a whole-number price sent as a JSON integer, which
+    /// arrives boxed as long, is accepted too.
     /// </summary>
     public static StoreObject fromJson (Dictionary<string, object> jsonData)
     {
@@ -29,7 +29,7 @@ public class StoreObject
         if (jsonData.ContainsKey ("description"))
             storeObject.description = (string)jsonData ["description"];
         if (jsonData.ContainsKey ("price"))
-            storeObject.price = (double)jsonData ["price"];
+            storeObject.price = System.Convert.ToDouble (jsonData ["price"]);
         if (jsonData.ContainsKey ("chipAmt"))
             storeObject.chipAmt = (long)jsonData ["chipAmt"];
         if (jsonData.ContainsKey ("freeChips"))
@@ -69,9 +69,9 @@ public class ChipsPackage
             chipsPackage.productId = ((string)jsonData ["productId"]).ToLower ();
         if (jsonData.ContainsKey ("description"))
             chipsPackage.description = (string)jsonData ["description"];
-        // Unboxed as double, so an integer-valued price in the JSON fails this cast.
+        // Converted to double, so an integer-valued price in the JSON is accepted too.
         if (jsonData.ContainsKey ("price"))
-            chipsPackage.price = (double)jsonData ["price"];
+            chipsPackage.price = System.Convert.ToDouble (jsonData ["price"]);
         if (jsonData.ContainsKey ("chipAmt"))
             chipsPackage.chipAmt = (long)jsonData ["chipAmt"];
         if (jsonData.ContainsKey ("freeChips"))
