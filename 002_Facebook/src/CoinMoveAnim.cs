@@ -45,8 +45,8 @@ public class CoinMoveAnim : MonoBehaviour {
 		// Normalised progress; at this rate the chip arrives after 1.5 seconds.
 		timer = startTime += 2f * Time.deltaTime/3f;
 		
-		// Compares the scaled rect against unscaled destination coordinates.
-		if( (int)coinMoveRect.x == destX && (int)coinMoveRect.y == destY){
+		// Arrival is reached once normalised progress reaches 1 (Lerp clamps to the destination).
+		if( timer >= 1f ){
 			if(once){
 				once = false;
 				Poller.brivetoMainMenu.addPotAmountIntoChipsInhand();
