@@ -42,8 +42,10 @@ public class Error {
 		if(jsonData.ContainsKey("errorCode") ) {
 			error.errorCode = (int) jsonData["errorCode"];
 		}
-		// Read without a Contains check, unlike errorCode above.
-		error.description = (string) jsonData["description"];
+		// Read with a Contains check, like errorCode above.
+		if(jsonData.ContainsKey("description") ) {
+			error.description = (string) jsonData["description"];
+		}
 		return error;
 	}
 }
