@@ -100,6 +100,7 @@ public class Poller
 		"cards opened",
 		"cards seen",
 		"side show",
+		"blind over",
         "folded",
         "daily bonus added",
         "friend invited accepted bonus",
@@ -1076,7 +1077,7 @@ public class Poller
                     brivetoMainMenu.onlineBuddies.Remove(player.userId);
                 if (brivetoMainMenu.registeredFriend.ContainsKey(player.userId))
                     brivetoMainMenu.registeredFriend.Remove(player.userId);
-                brivetoMainMenu.onlineBuddies.Add(player.userId, new OnlineFriend(player.userId, player.name, player.profilePicture, player.playerAvtarId, brivetoMainMenu.tableDetail.table));
+                brivetoMainMenu.onlineBuddies.Add(player.userId, new OnlineFriend(player.userId, player.name, player.profilePicture, player.playerAvtarId, brivetoMainMenu.tableDetail != null ? brivetoMainMenu.tableDetail.table : null));
                 brivetoMainMenu.registeredFriend.Add(player.userId, new Buddy(player.userId, player.name, player.chipsInhand, player.playerAvtarId, player.facebookId));
                 break;
             }
