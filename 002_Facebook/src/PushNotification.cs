@@ -45,8 +45,8 @@ public class PushNotification
 		if( userId == -1)
 			return;
 		
-		// The bool prints as "True" or "False" here, not lowercase JSON true/false.
-		Poller.sendMesg ("push set notification on", "{\"userId\":" + userId + ", \"notificationOn\":" + notificationOn + "}");
+		// The bool is written as lowercase JSON true/false.
+		Poller.sendMesg ("push set notification on", "{\"userId\":" + userId + ", \"notificationOn\":" + (notificationOn ? "true" : "false") + "}");
 	}
 	
 	public static void getNotification( long userId)
