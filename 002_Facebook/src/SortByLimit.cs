@@ -10,11 +10,15 @@ public class SortByLimit:IComparer<Table>
 	#region IComparer<Table> implementation
 
 	/// <summary>
-	/// The first check uses smallBlind and the second potLimit, so the order mixes two fields.
+	/// Orders by smallBlind first, then by potLimit when the small blinds are equal.
 	/// </summary>
 	public int Compare (Table a, Table b)
 	{
 		if (a.smallBlind > b.smallBlind)
+			return 1;
+		else if (a.smallBlind < b.smallBlind)
+			return -1;
+		else if (a.potLimit > b.potLimit)
 			return 1;
 		else if (a.potLimit < b.potLimit)
 			return -1;
