@@ -24,6 +24,7 @@ public class SwipeControl : MonoBehaviour {
 	public int maxValue;
 
 	public Rect mouseRect = new Rect(0, 0, 0, 0);
+	private bool mouseRectScaled = false;
 	public Rect leftEdgeRectForClickSwitch;
 	public Rect rightEdgeRectForClickSwitch;
 
@@ -87,8 +88,8 @@ public class SwipeControl : MonoBehaviour {
 		smoothValue = float.Parse(currentValue.ToString());
 		currentValue = startValue;
 		
-		// A rect left at zero means no mouse rect was configured; only a set rect is rescaled.
-		if(mouseRect != new Rect(0, 0, 0, 0)) {
+		// A rect left at zero means no mouse rect was configured; only a set rect not yet scaled is rescaled.
+		if(mouseRect != new Rect(0, 0, 0, 0) && !mouseRectScaled) {
 			SetMouseRect(mouseRect);
 		}
 		if(leftEdgeRectForClickSwitch == new Rect(0, 0, 0, 0)) {
@@ -107,6 +108,7 @@ public class SwipeControl : MonoBehaviour {
 		myRect = new Rect (myRect.xMin, myRect.yMin,myRect.width * ScaleWidth, myRect.height * ScaleHeight);
 
 		mouseRect = myRect;
+		mouseRectScaled = true;
 	}
 	public void CalculateEdgeRectsFromMouseRect () {
 		CalculateEdgeRectsFromMouseRect(mouseRect);
