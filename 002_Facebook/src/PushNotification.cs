@@ -27,9 +27,8 @@ public class PushNotification
 		if( userId == -1)
 			return;
 		
-		// JSON is built by concatenation, so userName is not escaped; a quote in it breaks the
-		// payload.
-		Poller.sendMesg ("push change name", "{\"userId\":" + userId + ", \"userName\":\"" + userName + "\"}");
+		// JSON is built by concatenation, so userName is escaped first.
+		Poller.sendMesg ("push change name", "{\"userId\":" + userId + ", \"userName\":\"" + userName.Replace ("\\", "\\\\").Replace ("\"", "\\\"") + "\"}");
 	}
 	
 	public static void changeAvatarGender(long userId, string avtarGender)
