@@ -82,8 +82,9 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
 			// The login is deferred through Invoke so it runs outside the current OnGUI pass,
 			// after the socket has been closed.
 			Invoke("doLogin", 0.01f);
-			// Returns before GUI.EndGroup and before the title strip, which reads
+			// Ends the group and returns before the title strip, which reads
 			// errorPopUpImages[4] and would fail on the array just cleared.
+			GUI.EndGroup();
 			return;
 		}
 		
@@ -200,8 +201,10 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
 		{ 
 			Sound.playCloseButtonClicked();
 			showAvatarSelectionScreen();	
-			// Returns without closing the avatar group, since the screen changes from this frame
-			// on.
+			// Closes the avatar group and the board and returns, since the screen changes from
+			// this frame on.
+			GUI.EndGroup();
+			GUI.EndGroup();
 			return;
 		}
 		GUI.EndGroup();

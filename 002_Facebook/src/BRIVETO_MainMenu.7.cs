@@ -151,6 +151,7 @@ public partial class BRIVETO_MainMenu : MonoBehaviour {
 			}
 			// Returns right after a tab switch so the rest of the frame is not drawn with the list
 			// that was just swapped out.
+			GUI.EndGroup();
 			return;
 		}
 
@@ -167,6 +168,7 @@ public partial class BRIVETO_MainMenu : MonoBehaviour {
 				isGlobal = !isGlobal;
 				onLeaderboardSelected ();
 			}
+			GUI.EndGroup();
 			return;
 		}
 
