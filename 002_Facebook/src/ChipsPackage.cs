@@ -92,7 +92,7 @@ public class ChipsPackage
 
             productId = (string) jsonData ["productId"],
             description = (string) jsonData ["description"],
-            price = (double) jsonData ["price"],
+            price = jsonData ["price"].IsDouble ? (double) jsonData ["price"] : (long) jsonData ["price"],
             chipAmt = (long) jsonData ["chipAmt"],
             freeChips = (long) jsonData ["freeChips"],
         };
