@@ -1041,7 +1041,9 @@ public class Poller
 					return;
 				}
 				GiftRecieved giftRecieved = GiftRecieved.fromJson (json);
-				brivetoMainMenu.sessionDetail.chipsInHand = (long)json ["fromUserChipsInHand"];
+				if (giftRecieved.fromUserId == brivetoMainMenu.sessionDetail.userId) {
+					brivetoMainMenu.sessionDetail.chipsInHand = (long)json ["fromUserChipsInHand"];
+				}
 				foreach (UserGift userGift in giftRecieved.userGifts) {
 					if (brivetoMainMenu.gameState.playerSeatNo.ContainsKey (userGift.userId)) {
 						brivetoMainMenu.gameState.allottedSeats [brivetoMainMenu.gameState.playerSeatNo [userGift.userId]].gifts = userGift.gifts;

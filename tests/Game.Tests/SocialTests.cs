@@ -51,6 +51,9 @@ public class SocialTests
 			asha.Do("click 480 452");
 			Assert.Contains("received send gift {\"userId\":\"1001\",\"giftId\":0}", server.Log);
 			Assert.Contains("sent Hotel keys to", ravi.WaitFor("sent Hotel keys to"));
+			// The gift leaves Ravi's chips in hand as they were, so the chips he adds show as the 2000 moved.
+			ravi.Do("click 188 40");
+			Assert.Contains("\"+2000\"", ravi.WaitFor("\"+", 3));
 			asha.Do("click 720 220\nclick 518 221\nclick 515 157\nclick 480 525");
 			Assert.Contains("received send gift {\"userId\":\"all\",\"giftId\":0}", server.Log);
 			Assert.Equal(2, ravi.Do("wait 1").Split('\n').Count(l => l.StartsWith("Label") && l.EndsWith("[TeenPatti/GiftShop/Gift_Icons/Hotel keys]")));
