@@ -513,12 +513,12 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
         {
             if (gameState.allottedSeats.ContainsKey(temp.seatNo) && gameState.allottedSeats[temp.seatNo].userId.Equals(temp.userId))
             {
-                // Each winner gets an equal integer share of the whole pot amount; e.g. 1000 split
+                // Each winner gets an equal integer share of this pot's amount; e.g. 1000 split
                 // among 3 gives 333 each and the remaining 1 chip goes to no one.
-                gameState.allottedSeats[temp.seatNo].chipsOnTable += (gameState.totPotAmt / potWinner.winners.Length);
+                gameState.allottedSeats[temp.seatNo].chipsOnTable += (potWinner.potAmt / potWinner.winners.Length);
                 if (temp.seatNo == gameState.thisPlayerSeatNo)
                 {
-                    showChipsAdded("+" + (gameState.totPotAmt / potWinner.winners.Length).ToString(), 450, 525, 24, Color.white);
+                    showChipsAdded("+" + (potWinner.potAmt / potWinner.winners.Length).ToString(), 450, 525, 24, Color.white);
                 }
 				
                 winAnimation = ((GameObject)GameObject.Instantiate(Resources.Load("TeenPatti/Prefab/WinAnimator"))).gameObject.GetComponent<WinAnimation>();
@@ -526,9 +526,9 @@ public partial class BRIVETO_MainMenu : MonoBehaviour
             }
         }
 
-        // The pot amount is cleared and the pot index advanced only after every winner is paid, so
-        // the next call pays the next pot.
-        gameState.totPotAmt = 0;
+        // This pot's amount leaves the table total and the pot index advances only after every
+        // winner is paid, so the next call pays the next pot.
+        gameState.totPotAmt -= potWinner.potAmt;
         potNumber++;
     }
 
