@@ -518,7 +518,7 @@ public class PhraseCategory {
 			
 		});
 		
-		twoPairsWin = new PhraseCategory (
+		straightAceHighWin = new PhraseCategory (
 			"straight that is Ace high(A-K-Q-J-10)",
 			new string[] {
 			string.Empty, // for No dealer 
@@ -557,7 +557,7 @@ public class PhraseCategory {
 			
 		});
 		
-		straightAceHighWin = new PhraseCategory (
+		pairKingWin = new PhraseCategory (
 			"Pair of Kings.",
 			new string[] {
 			string.Empty,
@@ -596,7 +596,7 @@ public class PhraseCategory {
 			
 		});
 		
-		pairKingWin = new PhraseCategory (
+		twoPairAcesEightWin = new PhraseCategory (
 			"two pair of Aces and Eights ",
 			new string[] {
 			string.Empty,
@@ -635,7 +635,7 @@ public class PhraseCategory {
 			
 		});
 		
-		twoPairAcesEightWin = new PhraseCategory (
+		flushWin = new PhraseCategory (
 			"flush",
 			new string[] {
 			string.Empty, // for No dealer 
@@ -674,7 +674,7 @@ public class PhraseCategory {
 			
 		});
 		
-		flushWin = new PhraseCategory (
+		fourOfAKindWin = new PhraseCategory (
 			"Four of a kind",
 			new string[] {
 			string.Empty, // for No dealer 
@@ -713,7 +713,7 @@ public class PhraseCategory {
 			
 		});
 		
-		fourOfAKindWin = new PhraseCategory (
+		pairQueenWin = new PhraseCategory (
 			"Pair of Queens",
 			new string[] {
 			string.Empty,
@@ -752,7 +752,7 @@ public class PhraseCategory {
 			
 		});
 		
-		pairQueenWin = new PhraseCategory (
+		straightFlushAceHighWin = new PhraseCategory (
 			"Straight flush with Ace high (A-K-Q-J-10) of the same suit",
 			new string[] {
 			string.Empty,
@@ -790,7 +790,7 @@ public class PhraseCategory {
 			"Was I just struck by lightning  #name#? Were you?"
 		});
 		
-		straightFlushAceHighWin = new PhraseCategory (
+		straightFlushAceLowWin = new PhraseCategory (
 			"Straight flush with a five high (A-2-3-4-5) of the same suit.",
 			new string[] {
 			string.Empty,
@@ -829,7 +829,7 @@ public class PhraseCategory {
 			
 		});
 		
-		straightFlushAceLowWin = new PhraseCategory (
+		straightWin = new PhraseCategory (
 			"straight",
 			new string[] {
 			string.Empty,
@@ -868,7 +868,7 @@ public class PhraseCategory {
 			
 		});
 		
-		straightWin = new PhraseCategory (
+		straightFlushWin = new PhraseCategory (
 			"Straight flush",
 			new string[] {
 			string.Empty,
@@ -907,7 +907,7 @@ public class PhraseCategory {
 			
 		});
 		
-		straightFlushWin = new PhraseCategory (
+		threeOfAKindTenWin = new PhraseCategory (
 			"\three of a kind with tens",
 			new string[] {
 			string.Empty,
@@ -946,7 +946,7 @@ public class PhraseCategory {
 			
 		});
 		
-		threeOfAKindTenWin = new PhraseCategory (
+		threeOfAKindWin = new PhraseCategory (
 			"Three of a kind",
 			new string[] {
 			string.Empty,
@@ -985,7 +985,7 @@ public class PhraseCategory {
 			
 		});
 		
-		threeOfAKindWin = new PhraseCategory (
+		twoPairsWin = new PhraseCategory (
 			"2 pairs",
 			new string[] {
 			string.Empty,
@@ -2404,7 +2404,8 @@ public class PhraseCategory {
 			"Slinking into the shadows as everyone else fights over the scraps. Sly move #name#.",
 			"Tension rises as the pot does ever so slowly #name#.",
 			"I'm still waiting for something exciting to happen #name#.",
-			"You going to bore them out of their hand #name#?"
+			"You going to bore them out of their hand #name#?",
+			string.Empty
 			
 		});
 
