@@ -562,11 +562,10 @@ public partial class BRIVETO_MainMenu : MonoBehaviour {
 					} else {
 						FlurryEvent.logEvent(FlurryEvent.windowName + FlurryEvent.TOURNAMENTS);
 					}
-					// The casino number is chosen at random, but the name passed to
-					// onCasinoSelected comes from SwipeControl.currentValue, so the two can refer
-					// to different casinos.
-					sessionDetail.casinoNo = sessionDetail.casinos[random.Next(0 , sessionDetail.casinos .Length)].casinoNo;
-                    onCasinoSelected (sessionDetail.casinos[SwipeControl.currentValue].casinoName);
+					// The casino is chosen at random, and its number and name are both taken from it.
+					Casino casino = sessionDetail.casinos[random.Next(0 , sessionDetail.casinos .Length)];
+					sessionDetail.casinoNo = casino.casinoNo;
+                    onCasinoSelected (casino.casinoName);
 					getTableListDetail(selectedGameType);
 					// Leaves the loop at once, so cards with lower indexes are not drawn this
 					// frame after the screen changes.
